@@ -1,0 +1,420 @@
+using Microsoft.Win32;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace integritydl
+{
+    public partial class SettingsForm : Form
+    {
+        private List<GroupBox> groupboxList = new List<GroupBox>();
+        public static class global
+        {
+            public const string autoStartText = "AutoStart";
+        }
+        private Button btnCancel = new Button();
+
+        public SettingsForm()
+        {
+            InitializeComponent();
+        }
+
+        private void SettingsForm_Load(object sender, EventArgs e)
+        {
+            Icon = Properties.Resources.icon128;
+            Text = Application.ProductName + " - Settings";
+            // Reset and Upgrade stay disabled until the Advanced box is checked.
+            btnResetAll.Enabled = false;
+            btnUpgrade.Enabled = false;
+            // The caption is set before ctrlLoad so that the moved-executable message written by
+            // autostartLoad is not overwritten.
+            cbAutoStart.Text = global.autoStartText;
+            ctrlLoad();
+            // An empty lookup disables Default, so it can never write an empty folder into the
+            // text box.
+            if (getDefaultDownloadFolder() == "") { btnDefault.Enabled = false; }
+            tabMainForm.Text = @"Main Panel";
+            tabDownloadForm.Text = @"Download Panel";
+            fontSettings();
+            setTHeme();
+            groupboxInit(tabMainForm);
+            groupboxInit(tabDownloadForm);
+            // This button is never added to Controls. It serves only as CancelButton, and its
+            // Click handler closes the dialog.
+            CancelButton = btnCancel;
+            btnCancel.Click += BtnCancel_Click;
+        }
+
+        private void BtnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void setTHeme()
+        {
+            ThemeEnum currentTheme = (ThemeEnum)Properties.Settings.Default.themeInt;
+            Form1.setTheme(this, currentTheme);
+            setTabTheme(tabDownloadForm);
+            setTabTheme(tabMainForm);
+            // nudShortTt sits inside a group box, so setTabTheme, which walks only a tab's direct
+            // children, never reaches it.
+            nudShortTt.BackColor = BackColor;
+            nudShortTt.ForeColor = ForeColor;
+        }
+
+        private void setTabTheme(TabPage tabPage)
+        {
+            tabPage.BackColor = BackColor;
+            tabPage.ForeColor = ForeColor;
+            foreach (Control cc in tabPage.Controls)
+            {
+                // The graph colour swatch is a PictureBox whose BackColor is the setting itself.
+                // Theming runs after ctrlLoad, so recolouring it would replace the loaded colour,
+                // and that colour would then be saved.
+                if (!(cc is PictureBox))
+                {
+                    cc.BackColor = BackColor;
+                    cc.ForeColor = ForeColor;
+                }
+            }
+        }
+
+        private void groupboxInit(TabPage tabPage)
+        {
+            try
+            {
+                foreach (Control control in tabPage.Controls)
+                {
+                    control.MouseEnter += Item_MouseEnter;
+                    if (control is GroupBox)
+                    {
+                        groupboxList.Add((GroupBox)control);
+                    }
+                }
+            }
+            catch
+            {
+                // After a failure the list is empty, and Item_MouseEnter then returns at once, so
+                // hover highlighting is off.
+                groupboxList.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Every hover first clears all group boxes. Entering a control that is not a group box
+        /// therefore only removes the highlight.
+        /// </summary>
+        private void Item_MouseEnter(object sender, EventArgs e)
+        {
+            if (!groupboxList.Any()) { return; }
+            foreach (GroupBox item in groupboxList)
+            {
+                item.BackColor = BackColor;
+            }
+
+            if (sender is GroupBox)
+            {
+                GroupBox g = (GroupBox)sender;
+                int c = 220;
+                // Theme value 1 gets the darker highlight, 50,50,50; every other value gets
+                // 220,220,220.
+                if (Properties.Settings.Default.themeInt == 1) { c = 50; }
+                g.BackColor = Color.FromArgb(c, c, c);
+            }
+        }
+
+        private void fontSettings()
+        {
+            Form1.setFontSize(this);
+            Form1.setFontSize(tabDownloadForm);
+            Form1.setFontSize(tabMainForm);
+        }
+
+        private string getDefaultDownloadFolder()
+        {
+            string downloadFolder = "";
+            try
+            {
+                // If the key is absent, GetValue returns null and ToString throws; the catch turns
+                // that into an empty string. A path that no longer exists also yields empty.
+                downloadFolder = Registry.GetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\Shell Folders", "{374DE290-123F-4565-9164-39C4925E467B}", string.Empty).ToString();
+                if (!Directory.Exists(downloadFolder)) { downloadFolder = ""; }
+            }
+            catch
+            {
+                downloadFolder = "";
+            }
+            return downloadFolder;
+        }
+
+        private void ctrlLoad()
+        {
+            hashTypeLoad();
+            balloonModeLoad();
+            hashTooltip();
+            cbSkipDirectory.Checked = Form1.global.skipDirectory;
+            cbShowTooltip.Checked = Form1.global.enableBalloon;
+            cbPlaySound.Checked = Form1.global.playSound;
+            cbAddChecksumFile.Checked = Form1.global.addChecksumFile;
+            tbDownloadFolder.Text = @"Download Folder: " + Form1.global.dlFolder;
+            nudRedirectLevel.Value = Form1.global.redirectLevel;
+            nudShortTt.Value = Form1.global.shortTooltipChar;
+            // dlFormSize is stored zero-based but shown one-based, so a stored 3 shows as 4. The
+            // control only accepts 1 to 5, so a stored value outside 0 to 4 throws here.
+            nudDlFormSize.Value = Form1.global.dlFormSize + 1;
+            pbGraphColor.BackColor = Form1.global.graphColor;
+            if (Form1.global.isLeftToRight) { rbLeftRight.Checked = true; }
+            else { rbRightLeft.Checked = true; }
+            autostartLoad();
+            cbOriginalDate.Checked = Form1.global.useOriginalDate;
+            cbAutoHide.Checked = Form1.global.autohide;
+            cbClassicFont.Checked = Properties.Settings.Default.classicFontStyle;
+        }
+
+        private void autostartLoad()
+        {
+            try
+            {
+                // If the Run key is missing, OpenSubKey returns null and the next call throws. The
+                // catch then disables the checkbox.
+                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+                var a2 = key.GetValue(Application.ProductName);
+                if (a2 != null)
+                {
+                    // Only an exact string match with ExecutablePath counts as enabled. Any other
+                    // stored path is removed.
+                    if (Application.ExecutablePath == (string)a2)
+                    {
+                        // Checking the box raises cbAutoStart_CheckedChanged, which writes the
+                        // same path back and resets the caption.
+                        cbAutoStart.Checked = true;
+                    }
+                    else
+                    {
+                        // Passing false means a missing value does not throw.
+                        key.DeleteValue(Application.ProductName, false);
+                        cbAutoStart.Checked = false;
+                        cbAutoStart.Text = global.autoStartText + @" - " + Application.ProductName + " is moved \nand autostart is deleted!";
+                    }
+                }
+                else
+                {
+                    cbAutoStart.Checked = false;
+                }
+            }
+            catch
+            {
+                cbAutoStart.Checked = false;
+                // A disabled checkbox makes cbAutoStart_CheckedChanged return early, so no
+                // registry writes happen after a failed load.
+                cbAutoStart.Enabled = false;
+            }
+        }
+
+
+        private void hashTooltip()
+        {
+            switch (Form1.global.hashTooltip)
+            {
+                case Form1.hashTooltipEnum.disable:
+                    rbDisable.Checked = true;
+                    break;
+                case Form1.hashTooltipEnum.cutted:
+                    rbShort.Checked = true;
+                    break;
+                case Form1.hashTooltipEnum.full:
+                    rbFull.Checked = true;
+                    break;
+            }
+        }
+
+        private void balloonModeLoad()
+        {
+            switch (Form1.global.balloonAction)
+            {
+                case Form1.balloonEnum.showPanel:
+                    rbShowForm.Checked = true;
+                    break;
+                case Form1.balloonEnum.startDownload:
+                    rbStartDownload.Checked = true;
+                    break;
+                case Form1.balloonEnum.hídeNalloon:
+                    rbHideTooltip.Checked = true;
+                    break;
+            }
+        }
+
+
+        private void hashTypeLoad()
+        {
+            switch (Form1.global.hashType)
+            {
+                case Form1.hashEnum.md5:
+                    rbMD5.Checked = true;
+                    break;
+                case Form1.hashEnum.sha1:
+                    rbSHA1.Checked = true;
+                    break;
+                case Form1.hashEnum.sha256:
+                    rbSHA256.Checked = true;
+                    break;
+            }
+        }
+        private void hashTypeSave()
+        {
+            // If no radio button is checked, MD5 is the fallback. The other save methods fall back
+            // to their last enum value in the same way.
+            if (rbSHA256.Checked) { Form1.global.hashType = Form1.hashEnum.sha256; }
+            else if (rbSHA1.Checked) { Form1.global.hashType = Form1.hashEnum.sha1; }
+            else { Form1.global.hashType = Form1.hashEnum.md5; }
+        }
+
+        private void tabCancel_Enter(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Entering this tab is the save action. It copies every control back into the globals and
+        /// closes the dialog.
+        /// </summary>
+        private void tabSaveSettings_Enter(object sender, EventArgs e)
+        {
+            hashTypeSave();
+            hashTooltipSave();
+            redirectLevelSave();
+            balloonModeSave();
+            // The text box holds the prefix plus the path, and the prefix is stripped to recover
+            // the path.
+            Form1.global.dlFolder = tbDownloadFolder.Text.Replace(@"Download Folder: ", "");
+            Form1.global.skipDirectory = cbSkipDirectory.Checked;
+            Form1.global.enableBalloon = cbShowTooltip.Checked;
+            Form1.global.playSound = cbPlaySound.Checked;
+            Form1.global.addChecksumFile = cbAddChecksumFile.Checked;
+            Form1.global.shortTooltipChar = (int)nudShortTt.Value;
+            // This reverses the load offset: a shown 4 is stored as 3.
+            Form1.global.dlFormSize = (int)nudDlFormSize.Value - 1;
+            Form1.global.graphColor = pbGraphColor.BackColor;
+            if (rbLeftRight.Checked) { Form1.global.isLeftToRight = true; } else { Form1.global.isLeftToRight = false; }
+            Form1.global.useOriginalDate = cbOriginalDate.Checked;
+            Form1.global.autohide = cbAutoHide.Checked;
+            Properties.Settings.Default.classicFontStyle = cbClassicFont.Checked;
+            Close();
+        }
+        private void redirectLevelSave()
+        {
+            if (Form1.global.redirectLevel != (int)nudRedirectLevel.Value)
+            {
+                Form1.global.redirectLevel = (int)nudRedirectLevel.Value;
+                // prevUrl is overwritten only when the redirect level actually changes. Saving
+                // with the same level leaves it as it was.
+                Form1.global.prevUrl = "qwe17+71-szia";
+            }
+        }
+        private void hashTooltipSave()
+        {
+            if (rbDisable.Checked) { Form1.global.hashTooltip = Form1.hashTooltipEnum.disable; }
+            else if (rbShort.Checked) { Form1.global.hashTooltip = Form1.hashTooltipEnum.cutted; }
+            else { Form1.global.hashTooltip = Form1.hashTooltipEnum.full; }
+        }
+
+        private void balloonModeSave()
+        {
+            if (rbShowForm.Checked) { Form1.global.balloonAction = Form1.balloonEnum.showPanel; }
+            else if (rbStartDownload.Checked) { Form1.global.balloonAction = Form1.balloonEnum.startDownload; }
+            else { Form1.global.balloonAction = Form1.balloonEnum.hídeNalloon; }
+        }
+
+
+        private void btnSelect_Click(object sender, EventArgs e)
+        {
+            folderBrowserDialog1.SelectedPath = tbDownloadFolder.Text.Replace(@"Download Folder: ", "");
+            folderBrowserDialog1.RootFolder = Environment.SpecialFolder.MyComputer;
+            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            {
+                tbDownloadFolder.Text = @"Download Folder: " + folderBrowserDialog1.SelectedPath;
+            }
+        }
+
+        private void btnResetAll_Click(object sender, EventArgs e)
+        {
+            if (!FormDownload.areYouSure(lbReset.Text)) { return; }
+            // Any open form beyond two blocks the action, and a message is shown.
+            if (isOtherFormsOpened()) { return; }
+            // isRestart is set before the settings are reset and the application restarts.
+            Form1.global.isRestart = true;
+            integritydl.Properties.Settings.Default.Reset();
+            Application.Restart();
+        }
+
+        private bool isOtherFormsOpened()
+        {
+            bool b = false;
+            if (Application.OpenForms.Count > 2)
+            {
+                MessageBox.Show(@"Please close all other windows", Application.ProductName + @" - Close");
+                b = true;
+            }
+            return b;
+        }
+
+        private void btnDefault_Click(object sender, EventArgs e)
+        {
+            tbDownloadFolder.Text = @"Download Folder: " + getDefaultDownloadFolder();
+        }
+
+        private void pbGraphColor_Click(object sender, EventArgs e)
+        {
+            colorDialog1.Color = pbGraphColor.BackColor;
+            colorDialog1.FullOpen = true;
+
+            if (colorDialog1.ShowDialog() == DialogResult.OK)
+            {
+                pbGraphColor.BackColor = colorDialog1.Color;
+            }
+        }
+
+        private void btnUpgrade_Click(object sender, EventArgs e)
+        {
+            if (!FormDownload.areYouSure(lbUpgrade.Text)) { return; }
+            if (isOtherFormsOpened()) { return; }
+            Form1.global.isRestart = true;
+            integritydl.Properties.Settings.Default.Upgrade();
+            Application.Restart();
+        }
+
+        private void cbAutoStart_CheckedChanged(object sender, EventArgs e)
+        {
+            // This skips registry writes while the checkbox is disabled after a failed load.
+            if (!cbAutoStart.Enabled) { return; }
+            cbAutoStart.Text = global.autoStartText;
+            try
+            {
+                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+                if (cbAutoStart.Checked)
+                {
+                    // The value written here is exactly what autostartLoad compares against.
+                    key.SetValue(Application.ProductName, Application.ExecutablePath);
+                }
+                else
+                {
+                    key.DeleteValue(Application.ProductName, false);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Application.ProductName + @" Error");
+            }
+
+        }
+
+        private void cbAdvanced_CheckedChanged(object sender, EventArgs e)
+        {
+            btnResetAll.Enabled = cbAdvanced.Checked;
+            btnUpgrade.Enabled = cbAdvanced.Checked;
+        }
+    }
+}
