@@ -13,8 +13,6 @@ namespace integritydl
 {
     public partial class Form1 : Form
     {
-        const int SW_RESTORE = 9;
-
         /// <summary>
         /// Probes the link and fills urlStruct from the response headers without reading the body;
         /// the using blocks close the stream and client on every path. Whatever happens,

@@ -36,7 +36,7 @@ namespace integritydl
                 // The total size is classified once per download, on the first handled event, and
                 // then reused. A negative TotalBytesToReceive means the server sent no length, so
                 // percentages are not shown.
-                if (totalBytesToReceiveEnum == TotalBytesToReceiveEnum.NonDefined)
+                if (totalBytesToReceiveEnum == TotalBytesToReceiveEnum.Indefinite)
                 {
                     if (e.TotalBytesToReceive < 0)
                     {

@@ -27,7 +27,8 @@ namespace integritydl
             NotEqual,
             Missing,
             Disabled,
-            OK
+            OK,
+            Unknown
         }
         [System.Runtime.InteropServices.ComImportAttribute()]
         [System.Runtime.InteropServices.Guid("cd45f185-1b21-48e2-967b-ead743a8914e")]

@@ -114,7 +114,7 @@ namespace integritydl
 
         Point defaultFormPosition = new Point(200, 100);
         Size defaultFormSize = new Size(800, 480);
-        string noActionText = " [---]";
+        static string noActionText = " [---]";
 
         private void Form1_Load(object sender, EventArgs e)
         {
@@ -533,20 +533,6 @@ namespace integritydl
         /// interval from the difference with prevBytesReceived.
         /// </summary>
         TimeSpan timeSpanDownloadProgressChanged = new TimeSpan(0, 0, 0, 0, intervalDownloadProgressChanged);
-
-        enum DownloadedFileSizeEnum
-        {
-            Unknown,
-            No,
-            Yes
-        }
-
-        enum TotalBytesToReceiveEnum
-        {
-            Unknown,
-            Zero,
-            MoreThanZero
-        }
 
         DownloadedFileSizeEnum downloadedFileSizeEnum = DownloadedFileSizeEnum.Unknown;
         TotalBytesToReceiveEnum totalBytesToReceiveEnum = TotalBytesToReceiveEnum.Unknown;

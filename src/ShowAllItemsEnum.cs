@@ -1,0 +1,11 @@
+namespace integritydl
+{
+    public enum ShowAllItemsEnum
+    {
+        Scanned,
+        History,
+        Favourites,
+        Latest,
+        Skipped
+    }
+}
