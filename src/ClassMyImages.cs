@@ -44,9 +44,18 @@ namespace integritydl
             return bitmap;
         }
 
+        /// <summary>
+        /// A background of the item's size in the colour, see-through so the text stays readable.
+        /// </summary>
         public static Image menuBackImage(ToolStripMenuItem item, Color c)
         {
-            return null;
+            Bitmap bitmap = new Bitmap(item.Width, item.Height);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(96, c)))
+            {
+                g.FillRectangle(brush, 0, 0, item.Width, item.Height);
+            }
+            return bitmap;
         }
     }
 }

@@ -516,7 +516,7 @@ namespace integritydl
 
                 var segments = uri.Segments;
 
-                var urlCombine = uri.Scheme + Uri.SchemeDelimiter + uri.Host;
+                var urlCombine = uri.Scheme + Uri.SchemeDelimiter + uri.Authority;
 
                 foreach (var item in segments)
                 {

@@ -287,6 +287,18 @@ namespace integritydl.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"01/01/0001 00:00:00")]
+        public System.DateTime firstStartDate {
+            get {
+                return ((System.DateTime)(this["firstStartDate"]));
+            }
+            set {
+                this["firstStartDate"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute(@"False")]
         public bool forceUrl {
             get {
@@ -669,6 +681,126 @@ namespace integritydl.Properties {
             }
             set {
                 this["virusTotalUrl"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"False")]
+        public bool autohide {
+            get {
+                return ((bool)(this["autohide"]));
+            }
+            set {
+                this["autohide"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"0")]
+        public int balloonAction {
+            get {
+                return ((int)(this["balloonAction"]));
+            }
+            set {
+                this["balloonAction"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"3")]
+        public int dlFormSize {
+            get {
+                return ((int)(this["dlFormSize"]));
+            }
+            set {
+                this["dlFormSize"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"True")]
+        public bool enableBalloon {
+            get {
+                return ((bool)(this["enableBalloon"]));
+            }
+            set {
+                this["enableBalloon"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"0")]
+        public int hashTooltip {
+            get {
+                return ((int)(this["hashTooltip"]));
+            }
+            set {
+                this["hashTooltip"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"False")]
+        public bool playSound {
+            get {
+                return ((bool)(this["playSound"]));
+            }
+            set {
+                this["playSound"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"1")]
+        public int redirectLevel {
+            get {
+                return ((int)(this["redirectLevel"]));
+            }
+            set {
+                this["redirectLevel"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"4")]
+        public int shortTooltipChar {
+            get {
+                return ((int)(this["shortTooltipChar"]));
+            }
+            set {
+                this["shortTooltipChar"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"False")]
+        public bool skipDirectory {
+            get {
+                return ((bool)(this["skipDirectory"]));
+            }
+            set {
+                this["skipDirectory"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"False")]
+        public bool useOriginalDate {
+            get {
+                return ((bool)(this["useOriginalDate"]));
+            }
+            set {
+                this["useOriginalDate"] = value;
             }
         }
     }

@@ -1,6 +1,6 @@
 namespace integritydl
 {
-    partial class SettingsForm
+    partial class FormSettings
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -563,7 +563,7 @@ namespace integritydl
             this.tabCancel.UseVisualStyleBackColor = true;
             this.tabCancel.Enter += new System.EventHandler(this.tabCancel_Enter);
             // 
-            // SettingsForm
+            // FormSettings
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -571,11 +571,11 @@ namespace integritydl
             this.ControlBox = false;
             this.Controls.Add(this.tabControl1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.Name = "SettingsForm";
+            this.Name = "FormSettings";
             this.ShowInTaskbar = false;
-            this.Text = "SettingsForm";
+            this.Text = "FormSettings";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.SettingsForm_Load);
+            this.Load += new System.EventHandler(this.FormSettings_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabMainForm.ResumeLayout(false);
             this.tabMainForm.PerformLayout();

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace integritydl
 {
-    public partial class SettingsForm : Form
+    public partial class FormSettings : Form
     {
         private List<GroupBox> groupboxList = new List<GroupBox>();
         public static class global
@@ -17,12 +17,12 @@ namespace integritydl
         }
         private Button btnCancel = new Button();
 
-        public SettingsForm()
+        public FormSettings()
         {
             InitializeComponent();
         }
 
-        private void SettingsForm_Load(object sender, EventArgs e)
+        private void FormSettings_Load(object sender, EventArgs e)
         {
             Icon = Properties.Resources.icon128;
             Text = Application.ProductName + " - Settings";
@@ -55,8 +55,7 @@ namespace integritydl
 
         private void setTHeme()
         {
-            ThemeEnum currentTheme = (ThemeEnum)Properties.Settings.Default.themeInt;
-            Form1.setTheme(this, currentTheme);
+            Theme.setForm(this);
             setTabTheme(tabDownloadForm);
             setTabTheme(tabMainForm);
             // nudShortTt sits inside a group box, so setTabTheme, which walks only a tab's direct
@@ -119,18 +118,18 @@ namespace integritydl
             {
                 GroupBox g = (GroupBox)sender;
                 int c = 220;
-                // Theme value 1 gets the darker highlight, 50,50,50; every other value gets
+                // The dark theme gets the darker highlight, 50,50,50; the light theme gets
                 // 220,220,220.
-                if (Properties.Settings.Default.themeInt == 1) { c = 50; }
+                if (Properties.Settings.Default.darkTheme) { c = 50; }
                 g.BackColor = Color.FromArgb(c, c, c);
             }
         }
 
         private void fontSettings()
         {
-            Form1.setFontSize(this);
-            Form1.setFontSize(tabDownloadForm);
-            Form1.setFontSize(tabMainForm);
+            Theme.setFontSize(this);
+            Theme.setFontSize(tabDownloadForm);
+            Theme.setFontSize(tabMainForm);
         }
 
         private string getDefaultDownloadFolder()
@@ -155,22 +154,22 @@ namespace integritydl
             hashTypeLoad();
             balloonModeLoad();
             hashTooltip();
-            cbSkipDirectory.Checked = Form1.global.skipDirectory;
-            cbShowTooltip.Checked = Form1.global.enableBalloon;
-            cbPlaySound.Checked = Form1.global.playSound;
-            cbAddChecksumFile.Checked = Form1.global.addChecksumFile;
-            tbDownloadFolder.Text = @"Download Folder: " + Form1.global.dlFolder;
-            nudRedirectLevel.Value = Form1.global.redirectLevel;
-            nudShortTt.Value = Form1.global.shortTooltipChar;
+            cbSkipDirectory.Checked = Properties.Settings.Default.skipDirectory;
+            cbShowTooltip.Checked = Properties.Settings.Default.enableBalloon;
+            cbPlaySound.Checked = Properties.Settings.Default.playSound;
+            cbAddChecksumFile.Checked = Properties.Settings.Default.addChecksumFile;
+            tbDownloadFolder.Text = @"Download Folder: " + Properties.Settings.Default.downloadDirectory;
+            nudRedirectLevel.Value = Properties.Settings.Default.redirectLevel;
+            nudShortTt.Value = Properties.Settings.Default.shortTooltipChar;
             // dlFormSize is stored zero-based but shown one-based, so a stored 3 shows as 4. The
             // control only accepts 1 to 5, so a stored value outside 0 to 4 throws here.
-            nudDlFormSize.Value = Form1.global.dlFormSize + 1;
-            pbGraphColor.BackColor = Form1.global.graphColor;
-            if (Form1.global.isLeftToRight) { rbLeftRight.Checked = true; }
+            nudDlFormSize.Value = Properties.Settings.Default.dlFormSize + 1;
+            pbGraphColor.BackColor = Properties.Settings.Default.darkTheme ? Properties.Settings.Default.colorGraphDark : Properties.Settings.Default.colorGraphLight;
+            if (!Properties.Settings.Default.reverseGraph) { rbLeftRight.Checked = true; }
             else { rbRightLeft.Checked = true; }
             autostartLoad();
-            cbOriginalDate.Checked = Form1.global.useOriginalDate;
-            cbAutoHide.Checked = Form1.global.autohide;
+            cbOriginalDate.Checked = Properties.Settings.Default.useOriginalDate;
+            cbAutoHide.Checked = Properties.Settings.Default.autohide;
             cbClassicFont.Checked = Properties.Settings.Default.classicFontStyle;
         }
 
@@ -184,9 +183,9 @@ namespace integritydl
                 var a2 = key.GetValue(Application.ProductName);
                 if (a2 != null)
                 {
-                    // Only an exact string match with ExecutablePath counts as enabled. Any other
+                    // Only an exact string match with autostartValue counts as enabled. Any other
                     // stored path is removed.
-                    if (Application.ExecutablePath == (string)a2)
+                    if (autostartValue() == (string)a2)
                     {
                         // Checking the box raises cbAutoStart_CheckedChanged, which writes the
                         // same path back and resets the caption.
@@ -217,15 +216,15 @@ namespace integritydl
 
         private void hashTooltip()
         {
-            switch (Form1.global.hashTooltip)
+            switch (Properties.Settings.Default.hashTooltip)
             {
-                case Form1.hashTooltipEnum.disable:
+                case 0:
                     rbDisable.Checked = true;
                     break;
-                case Form1.hashTooltipEnum.cutted:
+                case 1:
                     rbShort.Checked = true;
                     break;
-                case Form1.hashTooltipEnum.full:
+                case 2:
                     rbFull.Checked = true;
                     break;
             }
@@ -233,15 +232,15 @@ namespace integritydl
 
         private void balloonModeLoad()
         {
-            switch (Form1.global.balloonAction)
+            switch (Properties.Settings.Default.balloonAction)
             {
-                case Form1.balloonEnum.showPanel:
+                case 0:
                     rbShowForm.Checked = true;
                     break;
-                case Form1.balloonEnum.startDownload:
+                case 1:
                     rbStartDownload.Checked = true;
                     break;
-                case Form1.balloonEnum.hídeNalloon:
+                case 2:
                     rbHideTooltip.Checked = true;
                     break;
             }
@@ -250,15 +249,15 @@ namespace integritydl
 
         private void hashTypeLoad()
         {
-            switch (Form1.global.hashType)
+            switch ((HashTypeEnum)Properties.Settings.Default.hashTypeEnumInt)
             {
-                case Form1.hashEnum.md5:
+                case HashTypeEnum.MD5:
                     rbMD5.Checked = true;
                     break;
-                case Form1.hashEnum.sha1:
+                case HashTypeEnum.Sha1:
                     rbSHA1.Checked = true;
                     break;
-                case Form1.hashEnum.sha256:
+                case HashTypeEnum.Sha256:
                     rbSHA256.Checked = true;
                     break;
             }
@@ -267,9 +266,9 @@ namespace integritydl
         {
             // If no radio button is checked, MD5 is the fallback. The other save methods fall back
             // to their last enum value in the same way.
-            if (rbSHA256.Checked) { Form1.global.hashType = Form1.hashEnum.sha256; }
-            else if (rbSHA1.Checked) { Form1.global.hashType = Form1.hashEnum.sha1; }
-            else { Form1.global.hashType = Form1.hashEnum.md5; }
+            if (rbSHA256.Checked) { Properties.Settings.Default.hashTypeEnumInt = (int)HashTypeEnum.Sha256; }
+            else if (rbSHA1.Checked) { Properties.Settings.Default.hashTypeEnumInt = (int)HashTypeEnum.Sha1; }
+            else { Properties.Settings.Default.hashTypeEnumInt = (int)HashTypeEnum.MD5; }
         }
 
         private void tabCancel_Enter(object sender, EventArgs e)
@@ -278,8 +277,8 @@ namespace integritydl
         }
 
         /// <summary>
-        /// Entering this tab is the save action. It copies every control back into the globals and
-        /// closes the dialog.
+        /// Entering this tab is the save action. It copies every control back into the settings,
+        /// saves them and closes the dialog with OK.
         /// </summary>
         private void tabSaveSettings_Enter(object sender, EventArgs e)
         {
@@ -289,43 +288,41 @@ namespace integritydl
             balloonModeSave();
             // The text box holds the prefix plus the path, and the prefix is stripped to recover
             // the path.
-            Form1.global.dlFolder = tbDownloadFolder.Text.Replace(@"Download Folder: ", "");
-            Form1.global.skipDirectory = cbSkipDirectory.Checked;
-            Form1.global.enableBalloon = cbShowTooltip.Checked;
-            Form1.global.playSound = cbPlaySound.Checked;
-            Form1.global.addChecksumFile = cbAddChecksumFile.Checked;
-            Form1.global.shortTooltipChar = (int)nudShortTt.Value;
+            Properties.Settings.Default.downloadDirectory = tbDownloadFolder.Text.Replace(@"Download Folder: ", "");
+            Properties.Settings.Default.skipDirectory = cbSkipDirectory.Checked;
+            Properties.Settings.Default.enableBalloon = cbShowTooltip.Checked;
+            Properties.Settings.Default.playSound = cbPlaySound.Checked;
+            Properties.Settings.Default.addChecksumFile = cbAddChecksumFile.Checked;
+            Properties.Settings.Default.shortTooltipChar = (int)nudShortTt.Value;
             // This reverses the load offset: a shown 4 is stored as 3.
-            Form1.global.dlFormSize = (int)nudDlFormSize.Value - 1;
-            Form1.global.graphColor = pbGraphColor.BackColor;
-            if (rbLeftRight.Checked) { Form1.global.isLeftToRight = true; } else { Form1.global.isLeftToRight = false; }
-            Form1.global.useOriginalDate = cbOriginalDate.Checked;
-            Form1.global.autohide = cbAutoHide.Checked;
+            Properties.Settings.Default.dlFormSize = (int)nudDlFormSize.Value - 1;
+            if (Properties.Settings.Default.darkTheme) { Properties.Settings.Default.colorGraphDark = pbGraphColor.BackColor; } else { Properties.Settings.Default.colorGraphLight = pbGraphColor.BackColor; }
+            if (rbLeftRight.Checked) { Properties.Settings.Default.reverseGraph = false; } else { Properties.Settings.Default.reverseGraph = true; }
+            Properties.Settings.Default.useOriginalDate = cbOriginalDate.Checked;
+            Properties.Settings.Default.autohide = cbAutoHide.Checked;
             Properties.Settings.Default.classicFontStyle = cbClassicFont.Checked;
-            Close();
+            Properties.Settings.Default.Save();
+            DialogResult = DialogResult.OK;
         }
         private void redirectLevelSave()
         {
-            if (Form1.global.redirectLevel != (int)nudRedirectLevel.Value)
+            if (Properties.Settings.Default.redirectLevel != (int)nudRedirectLevel.Value)
             {
-                Form1.global.redirectLevel = (int)nudRedirectLevel.Value;
-                // prevUrl is overwritten only when the redirect level actually changes. Saving
-                // with the same level leaves it as it was.
-                Form1.global.prevUrl = "qwe17+71-szia";
+                Properties.Settings.Default.redirectLevel = (int)nudRedirectLevel.Value;
             }
         }
         private void hashTooltipSave()
         {
-            if (rbDisable.Checked) { Form1.global.hashTooltip = Form1.hashTooltipEnum.disable; }
-            else if (rbShort.Checked) { Form1.global.hashTooltip = Form1.hashTooltipEnum.cutted; }
-            else { Form1.global.hashTooltip = Form1.hashTooltipEnum.full; }
+            if (rbDisable.Checked) { Properties.Settings.Default.hashTooltip = 0; }
+            else if (rbShort.Checked) { Properties.Settings.Default.hashTooltip = 1; }
+            else { Properties.Settings.Default.hashTooltip = 2; }
         }
 
         private void balloonModeSave()
         {
-            if (rbShowForm.Checked) { Form1.global.balloonAction = Form1.balloonEnum.showPanel; }
-            else if (rbStartDownload.Checked) { Form1.global.balloonAction = Form1.balloonEnum.startDownload; }
-            else { Form1.global.balloonAction = Form1.balloonEnum.hídeNalloon; }
+            if (rbShowForm.Checked) { Properties.Settings.Default.balloonAction = 0; }
+            else if (rbStartDownload.Checked) { Properties.Settings.Default.balloonAction = 1; }
+            else { Properties.Settings.Default.balloonAction = 2; }
         }
 
 
@@ -341,13 +338,13 @@ namespace integritydl
 
         private void btnResetAll_Click(object sender, EventArgs e)
         {
-            if (!FormDownload.areYouSure(lbReset.Text)) { return; }
+            if (!Common.areYouSure(lbReset.Text, this)) { return; }
             // Any open form beyond two blocks the action, and a message is shown.
             if (isOtherFormsOpened()) { return; }
             // isRestart is set before the settings are reset and the application restarts.
-            Form1.global.isRestart = true;
+            Form1.restartFlag = true;
             integritydl.Properties.Settings.Default.Reset();
-            Application.Restart();
+            Common.restart(false);
         }
 
         private bool isOtherFormsOpened()
@@ -379,11 +376,11 @@ namespace integritydl
 
         private void btnUpgrade_Click(object sender, EventArgs e)
         {
-            if (!FormDownload.areYouSure(lbUpgrade.Text)) { return; }
+            if (!Common.areYouSure(lbUpgrade.Text, this)) { return; }
             if (isOtherFormsOpened()) { return; }
-            Form1.global.isRestart = true;
+            Form1.restartFlag = true;
             integritydl.Properties.Settings.Default.Upgrade();
-            Application.Restart();
+            Common.restart(false);
         }
 
         private void cbAutoStart_CheckedChanged(object sender, EventArgs e)
@@ -397,7 +394,7 @@ namespace integritydl
                 if (cbAutoStart.Checked)
                 {
                     // The value written here is exactly what autostartLoad compares against.
-                    key.SetValue(Application.ProductName, Application.ExecutablePath);
+                    key.SetValue(Application.ProductName, autostartValue());
                 }
                 else
                 {
@@ -409,6 +406,12 @@ namespace integritydl
                 MessageBox.Show(ex.Message, Application.ProductName + @" Error");
             }
 
+        }
+
+        private string autostartValue()
+        {
+            // Form1 reads the argument after the path as its autostart flag.
+            return "\"" + Application.ExecutablePath + "\" " + Form1.autostartText;
         }
 
         private void cbAdvanced_CheckedChanged(object sender, EventArgs e)

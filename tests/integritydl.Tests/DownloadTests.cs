@@ -1,0 +1,179 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+using Xunit;
+
+namespace integritydl.Tests
+{
+    public class DownloadTests
+    {
+        static string Hex(byte[] hash)
+        {
+            return BitConverter.ToString(hash).Replace("-", "").ToLower();
+        }
+
+        /// <summary>
+        /// Probes link through btnRefresh_Click, then downloads it and waits for the end.
+        /// </summary>
+        static void ProbeAndDownload(Form1 form1, string link)
+        {
+            TestUi.Get<TextBox>(form1, "tbURL").Text = link;
+            TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
+            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled && TestUi.Get<Button>(form1, "btnRefresh").Enabled, 15000));
+            Download(form1);
+        }
+
+        static void Download(Form1 form1)
+        {
+            TestUi.Call(form1, "btnDownload_Click", null, EventArgs.Empty);
+            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnRefresh").Enabled, 30000), Status(form1) + " | " + TestUi.Get<Button>(form1, "btnDownload").Text);
+        }
+
+        static string Status(Form1 form1)
+        {
+            return TestUi.Get<Label>(form1, "lbStatusInfo").Text;
+        }
+
+        /// <summary>
+        /// Mono's WindowsFormsSynchronizationContext posts to one static control made on the first
+        /// UI thread of the process; each test has its own, so WebClient events and awaits need it there.
+        /// </summary>
+        static void Before(string folder)
+        {
+            Properties.Settings.Default.downloadDirectory = folder;
+            Control control = new Control();
+            control.CreateControl();
+            TestUi.Set(typeof(WindowsFormsSynchronizationContext), "invoke_control", control);
+        }
+
+        static void WithFolder(Action<string, TestServer> body)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "integritydl-download-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (TestServer server = new TestServer())
+                {
+                    body(folder, server);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void DownloadShowsChecksumWritesChecksumFileKeepsHistoryAndFollowsTheTypeButton()
+        {
+            byte[] data = new byte[3 * 1024 * 1024];
+            new Random(4).NextBytes(data);
+            WithFolder((folder, server) =>
+            {
+                server.File("/file.bin", data);
+                TestUi.WithForm1(form1 =>
+                {
+                    ProbeAndDownload(form1, server.Url + "file.bin");
+                    string sha256 = Hex(SHA256.Create().ComputeHash(data));
+                    Assert.Equal(sha256, Status(form1));
+                    Assert.Equal(sha256 + " *file.bin" + Environment.NewLine, File.ReadAllText(Path.Combine(folder, "file.bin.sha256")));
+                    UrlStruct entry = Common.getUrlStructFromString(Properties.Settings.Default.urlStructList.Cast<string>().Single());
+                    Assert.Equal(server.Url + "file.bin", entry.fileUrl);
+                    Assert.Equal(sha256, entry.hashValue);
+
+                    // Sha256 -> Sha384 -> Sha512 -> MD5; the second download overwrites nothing.
+                    for (int i = 0; i < 3; i++)
+                    {
+                        TestUi.Call(form1, "BtnChecksumType_Click", null, EventArgs.Empty);
+                    }
+                    Assert.Equal("MD5", TestUi.Get<Button>(form1, "btnChecksumType").Text);
+                    Download(form1);
+                    Assert.Equal(Hex(MD5.Create().ComputeHash(data)), Status(form1));
+                    Assert.Equal(data, File.ReadAllBytes(Path.Combine(folder, "file (1).bin")));
+                    Assert.True(File.Exists(Path.Combine(folder, "file (1).bin.md5")));
+                    Assert.Single(Properties.Settings.Default.urlStructList);
+                }, () => Before(folder));
+            });
+        }
+
+        [Fact]
+        public void FileThatChangesSizeAfterTheProbeIsDeleted()
+        {
+            WithFolder((folder, server) =>
+            {
+                int requests = 0;
+                server.Routes["/grow.bin"] = context =>
+                {
+                    byte[] data = new byte[++requests * 1000];
+                    context.Response.ContentLength64 = data.Length;
+                    context.Response.OutputStream.Write(data, 0, data.Length);
+                };
+                TestUi.WithForm1(form1 =>
+                {
+                    ProbeAndDownload(form1, server.Url + "grow.bin");
+                    Assert.Equal(LangClass.getTextFromDict("SizeNotCorrect"), Status(form1));
+                    Assert.Empty(Directory.GetFiles(folder));
+                    Assert.Empty(Properties.Settings.Default.urlStructList);
+                }, () => Before(folder));
+            });
+        }
+
+        [Fact]
+        public void DeleteDuringDownloadCancelsAndRemovesThePartialFile()
+        {
+            WithFolder((folder, server) =>
+            {
+                server.Routes["/slow.bin"] = context =>
+                {
+                    context.Response.ContentLength64 = 100000;
+                    context.Response.OutputStream.Write(new byte[1000], 0, 1000);
+                    context.Response.OutputStream.Flush();
+                    if (context.Request.HttpMethod == "GET" && server.Requests.Count > 1)
+                    {
+                        System.Threading.Thread.Sleep(3000);
+                    }
+                };
+                TestUi.WithForm1(form1 =>
+                {
+                    TestUi.Get<TextBox>(form1, "tbURL").Text = server.Url + "slow.bin";
+                    TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
+                    Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled && TestUi.Get<Button>(form1, "btnRefresh").Enabled, 15000));
+                    TestUi.Call(form1, "btnDownload_Click", null, EventArgs.Empty);
+                    Assert.True(TestUi.Pump(() => Directory.GetFiles(folder).Length > 0, 5000), "no file " + Status(form1));
+                    TestUi.Call(form1, "btnDelete_Click", null, EventArgs.Empty);
+                    Assert.True(TestUi.Pump(() => Directory.GetFiles(folder).Length == 0 && !TestUi.Get<System.Net.WebClient>(form1, "webClient").IsBusy, 10000), "left " + Status(form1) + string.Join(",", Directory.GetFiles(folder)));
+                }, () => Before(folder));
+            });
+        }
+
+        [Fact]
+        public void RunCurrentFileRunsTheDownloadedScriptOnlyAfterYes()
+        {
+            WithFolder((folder, server) =>
+            {
+                string marker = Path.Combine(folder, "ran");
+                server.File("/run.sh", System.Text.Encoding.ASCII.GetBytes("#!/bin/sh\necho $0 >> " + marker + "\n"));
+                TestUi.WithForm1(form1 =>
+                {
+                    ProbeAndDownload(form1, server.Url + "run.sh");
+                    // Files from the web are not executable here; the user marks it as one.
+                    System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(folder, "run.sh")).WaitForExit();
+                    ToolStripMenuItem menu = TestUi.Get<ToolStripMenuItem>(form1, "runCurrentFileMenu");
+                    TestUi.Call(form1, "downloadsMenu_DropDownOpening", TestUi.Get<ToolStripMenuItem>(form1, "fileMenu"), EventArgs.Empty);
+                    Assert.True(menu.Enabled);
+
+                    DialogResult answer = DialogResult.No;
+                    TestUi.AnswerDialogs(form => answer);
+                    TestUi.Call(form1, "downloadsMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(menu));
+                    TestUi.Pump(() => false, 1000);
+                    Assert.False(File.Exists(marker));
+                    answer = DialogResult.Yes;
+                    TestUi.Call(form1, "downloadsMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(menu));
+                    Assert.True(TestUi.Pump(() => File.Exists(marker), 5000));
+                }, () => Before(folder));
+            });
+        }
+    }
+}

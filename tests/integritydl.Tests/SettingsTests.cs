@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Microsoft.Win32;
+using Xunit;
+
+namespace integritydl.Tests
+{
+    public class SettingsTests
+    {
+        static Properties.Settings settings { get { return Properties.Settings.Default; } }
+
+        /// <summary>
+        /// Types path into Mono's file dialog and presses its Save/Open button; answers each
+        /// FormMessage with yes and keeps its text.
+        /// </summary>
+        static List<string> Answer(string path, DialogResult yes = DialogResult.Yes)
+        {
+            List<string> texts = new List<string>();
+            TestUi.AnswerDialogs(form =>
+            {
+                if (form is FormMessage)
+                {
+                    texts.Add(form.Controls.Find("tbMessage", true).Single().Text);
+                    return yes;
+                }
+                form.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                form.AcceptButton.PerformClick();
+                return form.DialogResult;
+            });
+            return texts;
+        }
+
+        static void Menu(Form1 form1, string item)
+        {
+            TestUi.Call(form1, "exportImportMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(TestUi.Get<ToolStripItem>(form1, item)));
+        }
+
+        [Fact]
+        public void ExportWritesListsAndSettingsAndImportReadsThemBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "settings-test-" + Guid.NewGuid() + ".idl");
+            try
+            {
+                TestUi.WithForm1(form1 =>
+                {
+                    settings.latestUrlList.Add("http://127.0.0.1/a.bin");
+                    settings.blockedDomainList.Add("old.example");
+                    Answer(file);
+                    Menu(form1, "exportMenu");
+                    XElement root = XElement.Load(file);
+                    Assert.Equal("integritydl", root.Name.LocalName);
+                    Assert.Contains("http://127.0.0.1/a.bin", root.Descendants("latestUrlList").Select(x => x.Value));
+                    Assert.Equal("False", root.Descendants("darkTheme").Single().Value);
+
+                    // The edited copy: dark theme, other blocked domains, one more latest URL.
+                    root.Descendants("darkTheme").Single().Value = "True";
+                    root.Descendants("blockedDomainList").Remove();
+                    root.Elements("settings").First().Add(new XElement("blockedDomainList", "new.example"));
+                    root.Elements("settings").First().Add(new XElement("latestUrlList", "http://127.0.0.1/b.bin"));
+                    root.Save(file);
+                    settings.latestUrlList.Clear();
+                    settings.latestUrlList.Add("http://127.0.0.1/c.bin");
+
+                    Menu(form1, "importSettingsMenu");
+                    Assert.True(settings.darkTheme);
+                    Assert.True(form1.BackColor.GetBrightness() < 0.5);
+                    Assert.Equal(new[] { "new.example" }, settings.blockedDomainList.Cast<string>());
+                    Assert.Equal(new[] { "http://127.0.0.1/c.bin" }, settings.latestUrlList.Cast<string>());
+
+                    Menu(form1, "importListsMenu");
+                    Assert.Equal(new[] { "http://127.0.0.1/c.bin", "http://127.0.0.1/a.bin", "http://127.0.0.1/b.bin" }, settings.latestUrlList.Cast<string>());
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void DeleteListsEmptiesTheFourListsOnlyAfterYes()
+        {
+            TestUi.WithForm1(form1 =>
+            {
+                settings.latestUrlList.Add("a");
+                settings.skippedUrlList.Add("b");
+                settings.favouritesList.Add(Common.getStringFromUrlStruct(new UrlStruct { fileUrl = "http://127.0.0.1/f" }));
+                settings.urlStructList.Add(Common.getStringFromUrlStruct(new UrlStruct { fileUrl = "http://127.0.0.1/h" }));
+                DialogResult answer = DialogResult.No;
+                TestUi.AnswerDialogs(form => answer);
+                Menu(form1, "deleteListsMenu");
+                Assert.Equal(4, settings.latestUrlList.Count + settings.skippedUrlList.Count + settings.favouritesList.Count + settings.urlStructList.Count);
+                answer = DialogResult.Yes;
+                Menu(form1, "deleteListsMenu");
+                Assert.Equal(0, settings.latestUrlList.Count + settings.skippedUrlList.Count + settings.favouritesList.Count + settings.urlStructList.Count);
+            });
+        }
+
+        [Fact]
+        public void ImportingAnotherModeAsksToRestart()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "settings-test-" + Guid.NewGuid() + ".idl");
+            File.WriteAllText(file, "<integritydl><settings><manualMode>True</manualMode></settings></integritydl>");
+            try
+            {
+                TestUi.WithForm1(form1 =>
+                {
+                    List<string> texts = Answer(file, DialogResult.No);
+                    Menu(form1, "importAllMenu");
+                    Assert.True(settings.manualMode);
+                    Assert.Equal(new[] { LangClass.getTextFromDict("SoftwareRestart") }, texts);
+                    Assert.False(Form1.restartFlag);
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ViewMenuTogglesThemeFontAndTopMost()
+        {
+            TestUi.WithForm1(form1 =>
+            {
+                Font font = form1.Font;
+                foreach (string item in new[] { "darkThemeMenu", "classicFontStyleMenu", "alwaysOnTopMenu" })
+                {
+                    TestUi.Call(form1, "viewMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(TestUi.Get<ToolStripItem>(form1, item)));
+                }
+                Assert.True(settings.darkTheme && settings.classicFontStyle && form1.TopMost);
+                Assert.NotEqual(font, form1.Font);
+                Color back = form1.BackColor;
+                TestUi.Call(form1, "themeMenu_Click", null, EventArgs.Empty);
+                Assert.False(settings.darkTheme);
+                Assert.NotEqual(back, form1.BackColor);
+            });
+        }
+
+        [Fact]
+        public void SettingsSaveIsUsedByTheNextDownloadAndCancelSavesNothing()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "settings-test-" + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            byte[] data = { 1, 2, 3, 4 };
+            try
+            {
+                using (TestServer server = new TestServer())
+                {
+                    server.File("/d.bin", data);
+                    TestUi.WithForm1(form1 =>
+                    {
+                        settings.hashTypeEnumInt = (int)HashTypeEnum.Sha256;
+                        List<string> shown = new List<string>();
+                        TestUi.AnswerDialogs(form =>
+                        {
+                            // Cancel first, then MD5 and the folder with Save, then look again.
+                            Control[] find(string name) => form.Controls.Find(name, true);
+                            shown.Add(((RadioButton)find("rbMD5")[0]).Checked + " " + find("tbDownloadFolder")[0].Text);
+                            TabControl tabs = (TabControl)find("tabControl1")[0];
+                            if (shown.Count == 2)
+                            {
+                                ((RadioButton)find("rbMD5")[0]).Checked = true;
+                                find("tbDownloadFolder")[0].Text = "Download Folder: " + folder;
+                                tabs.SelectedTab = (TabPage)find("tabSaveSettings")[0];
+                            }
+                            else
+                            {
+                                tabs.SelectedTab = (TabPage)find("tabCancel")[0];
+                            }
+                            return form.DialogResult;
+                        });
+                        TestUi.Call(form1, "showFormSettings");
+                        Assert.Equal((int)HashTypeEnum.Sha256, settings.hashTypeEnumInt);
+                        TestUi.Call(form1, "showFormSettings");
+
+                        TestUi.Get<TextBox>(form1, "tbURL").Text = server.Url + "d.bin";
+                        TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
+                        bool okk = TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled, 15000);
+                        File.AppendAllText("/tmp/settings-dbg.txt", okk + " " + form1.Text + " " + settings.manualMode + settings.darkTheme + settings.classicFontStyle + " " + TestUi.Get<Label>(form1, "lbStatusInfo")?.Text + " " + TestUi.Get<ToolStripStatusLabel>(form1, "lbInfo")?.Text + "\n");
+                        TestUi.Call(form1, "btnDownload_Click", null, EventArgs.Empty);
+                        string md5 = BitConverter.ToString(MD5.Create().ComputeHash(data)).Replace("-", "");
+                        okk = (TestUi.Pump(() => string.Equals(TestUi.Get<UrlStruct>(form1, "urlStruct").hashValue, md5, StringComparison.OrdinalIgnoreCase), 15000));
+                        File.AppendAllText("/tmp/settings-dbg.txt", okk + " " + TestUi.Get<UrlStruct>(form1, "urlStruct").hashValue + " " + settings.hashTypeEnumInt + " " + settings.downloadDirectory + " " + string.Join(",", Directory.GetFiles(folder)) + TestUi.Get<Label>(form1, "lbStatusInfo")?.Text + " " + TestUi.Get<ToolStripStatusLabel>(form1, "lbInfo")?.Text + "\n");
+                        Assert.Equal(data, File.ReadAllBytes(Path.Combine(folder, "d.bin")));
+                        // As after a restart: the saved file is read back and shown.
+                        settings.Reload();
+                        TestUi.Call(form1, "showFormSettings");
+                        Assert.Equal("True Download Folder: " + folder, shown[2]);
+                    });
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void AutoStartWritesTheRunEntryWithTheAutostartArgument()
+        {
+            RegistryKey run = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+            try
+            {
+                TestUi.WithForm1(form1 =>
+                {
+                    TestUi.AnswerDialogs(form =>
+                    {
+                        ((CheckBox)form.Controls.Find("cbAutoStart", true)[0]).Checked = true;
+                        return DialogResult.Cancel;
+                    });
+                    TestUi.Call(form1, "showFormSettings");
+                });
+                Assert.Equal("\"" + Application.ExecutablePath + "\" autostart", run.GetValue("integritydl"));
+            }
+            finally
+            {
+                run.DeleteValue("integritydl", false);
+            }
+        }
+    }
+}

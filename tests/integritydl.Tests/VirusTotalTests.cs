@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace integritydl.Tests
+{
+    /// <summary>
+    /// Needs the VirusTotal stand-in (stubs/virustotal/setup.sh, run as root before the tests).
+    /// </summary>
+    public class VirusTotalTests
+    {
+        const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
+        static readonly string Samples = Path.Combine(Environment.GetEnvironmentVariable("VT_STANDIN_DIR") ?? "/tmp/virustotal-standin", "samples");
+        static readonly List<byte[]> served = new List<byte[]>();
+        static Form1 form1;
+
+        /// <summary>
+        /// A test server, a download folder, the browser stand-in on PATH with its own log, and
+        /// the stand-in's copies of the files removed afterwards.
+        /// </summary>
+        static void WithStandIn(Action<TestServer, string> body, [CallerFilePath] string source = "")
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "integritydl-vt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../../stubs/bin")) + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", Path.Combine(folder, "xdg-open.log"));
+            try
+            {
+                using (TestServer server = new TestServer())
+                {
+                    TestUi.WithForm1(form =>
+                    {
+                        form1 = form;
+                        body(server, folder);
+                    }, () =>
+                    {
+                        Properties.Settings.Default.downloadDirectory = folder;
+                        Properties.Settings.Default.virusTotalApiKey = "test-key";
+                    });
+                }
+            }
+            finally
+            {
+                foreach (byte[] data in served)
+                {
+                    File.Delete(Path.Combine(Samples, Hex(data)));
+                }
+                served.Clear();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        static string Hex(byte[] data)
+        {
+            return BitConverter.ToString(SHA256.Create().ComputeHash(data)).Replace("-", "").ToLower();
+        }
+
+        /// <summary>
+        /// Serves data at path; held puts it in the stand-in's samples folder too.
+        /// </summary>
+        static void Serve(TestServer server, string path, byte[] data, bool held)
+        {
+            served.Add(data);
+            server.File(path, data);
+            if (held)
+            {
+                File.WriteAllBytes(Path.Combine(Samples, Hex(data)), data);
+            }
+        }
+
+        static void Download(string link)
+        {
+            TestUi.Get<TextBox>(form1, "tbURL").Text = link;
+            TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
+            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled && TestUi.Get<Button>(form1, "btnRefresh").Enabled, 15000));
+            TestUi.Call(form1, "btnDownload_Click", null, EventArgs.Empty);
+            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnRefresh").Enabled, 30000), TestUi.Get<object>(TestUi.Get<object>(form1, "lbStatusInfo"), "Text") + "|" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.Name)));
+        }
+
+        static VirusTotalResponseStruct Verdict()
+        {
+            return TestUi.Get<VirusTotalResponseStruct>(form1, "virusTotalResponseStruct");
+        }
+
+        static ToolStripMenuItem Item(string name)
+        {
+            return TestUi.Get<ToolStripMenuItem>(form1, name);
+        }
+
+        static ToolStripMenuItem OpenChecksumMenu(string name)
+        {
+            TestUi.Call(form1, "checksumMenu_DropDownOpening", Item("checksumMenu"), EventArgs.Empty);
+            return Item(name);
+        }
+
+        static void Click(string handler, string item)
+        {
+            TestUi.Call(form1, handler, null, new ToolStripItemClickedEventArgs(Item(item)));
+        }
+
+        static Color Center(Image image)
+        {
+            return ((Bitmap)image).GetPixel(8, 8);
+        }
+
+        static string Opened(string folder)
+        {
+            string log = Path.Combine(folder, "xdg-open.log");
+            Assert.True(TestUi.Pump(() => File.Exists(log) && File.ReadAllText(log).Length > 0, 5000));
+            string url = File.ReadAllText(log).Trim();
+            File.Delete(log);
+            return url;
+        }
+
+        [Fact]
+        public void DownloadedFilesGetTheStandInsVerdictInIconAndRunQuestion()
+        {
+            string tag = Guid.NewGuid().ToString("N");
+            WithStandIn((server, folder) =>
+            {
+                Serve(server, "/eicar.com", Encoding.ASCII.GetBytes(Eicar + tag), true);
+                Serve(server, "/clean.txt", Encoding.ASCII.GetBytes("clean " + tag), true);
+
+                Download(server.Url + "eicar.com");
+                Assert.Equal("7/3", Verdict().maliciousPerUndetected);
+                Assert.Equal(Color.Red.ToArgb(), Color.FromArgb(255, ((Bitmap)TestUi.Get<ToolStripDropDownButton>(form1, "toolStripVirustotal").Image).GetPixel(0, 0)).ToArgb());
+                string question = null;
+                TestUi.AnswerDialogs(form =>
+                {
+                    question = form.Controls.Find("tbMessage", true).Single().Text;
+                    return DialogResult.No;
+                });
+                Click("downloadsMenu_DropDownItemClicked", "runCurrentFileMenu");
+                Assert.Contains("VirusTotal:" + Environment.NewLine + "7/3 - 70 %", question);
+
+                Download(server.Url + "clean.txt");
+                Assert.Equal("0/10", Verdict().maliciousPerUndetected);
+                Assert.Equal(Color.Green, Verdict().iconColor);
+            });
+        }
+
+        [Fact]
+        public void ChecksumMenuUploadsUnknownFileUpdatesReanalyzesOnceAndOpensThePage()
+        {
+            WithStandIn((server, folder) =>
+            {
+                byte[] data = Encoding.ASCII.GetBytes(Eicar + Guid.NewGuid().ToString("N"));
+                Serve(server, "/new.com", data, false);
+                Download(server.Url + "new.com");
+                Assert.Null(Verdict().maliciousPerUndetected);
+                Assert.False(OpenChecksumMenu("reanalyzeFileMenu").Enabled);
+                Assert.True(Item("fileUploadMenu").Enabled);
+
+                string status = null;
+                TestUi.AnswerDialogs(form =>
+                {
+                    if (!(form is FormUpload))
+                    {
+                        return DialogResult.OK;
+                    }
+                    Button upload = form.Controls.Find("btnUpload", true).OfType<Button>().Single();
+                    if (status == null)
+                    {
+                        upload.PerformClick();
+                    }
+                    status = form.Controls.Find("lbStatus", true).Single().Text;
+                    return upload.Enabled || status == "OK" ? DialogResult.OK : DialogResult.None;
+                });
+                Click("checksumMenu_DropDownItemClicked", "fileUploadMenu");
+                Assert.Equal("OK", status);
+                Assert.True(File.Exists(Path.Combine(Samples, Hex(data))));
+
+                Assert.True(OpenChecksumMenu("updateInfoMenu").Enabled);
+                Click("checksumMenu_DropDownItemClicked", "updateInfoMenu");
+                Assert.True(TestUi.Pump(() => Verdict().maliciousPerUndetected != null, 5000));
+                Assert.Equal("7/3", Verdict().maliciousPerUndetected);
+                Assert.False(OpenChecksumMenu("updateInfoMenu").Enabled);
+
+                Assert.True(Item("reanalyzeFileMenu").Enabled);
+                Click("checksumMenu_DropDownItemClicked", "reanalyzeFileMenu");
+                Assert.True(TestUi.Pump(() => File.ReadAllText(Path.Combine(Samples, "../server.log")).Contains("POST /api/v3/files/" + Hex(data) + "/analyse HTTP/1.1\" 200"), 5000));
+                Assert.False(OpenChecksumMenu("reanalyzeFileMenu").Enabled);
+
+                Click("checksumMenu_DropDownItemClicked", "virusTotalMenu");
+                Assert.Equal("https://www.virustotal.com/gui/search/" + Hex(data), Opened(folder));
+            });
+        }
+
+        [Fact]
+        public void UrlAndDomainItemsShowTheStandInsVerdictAsTheApiKeyMenuSaysAndOpenTheirPages()
+        {
+            WithStandIn((server, folder) =>
+            {
+                Serve(server, "/eicar.com", Encoding.ASCII.GetBytes(Eicar), false);
+                TextBox tbURL = TestUi.Get<TextBox>(form1, "tbURL");
+                ContextMenuStrip strip = TestUi.Get<ContextMenuStrip>(form1, "ctxMenuStripEdit");
+                Func<string, Color> open = text =>
+                {
+                    strip.Close();
+                    tbURL.Text = text;
+                    tbURL.SelectAll();
+                    strip.Show(tbURL, Point.Empty);
+                    return Center(Item("virusTotalDomainCtxMenu").Image);
+                };
+
+                // Switched off: a cross, no lookup. URL on: grey while waiting, then the verdict.
+                open(server.Url + "eicar.com");
+                Assert.Equal(Color.Black.ToArgb(), ((Bitmap)Item("virusTotalUrlCtxMenu").Image).GetPixel(7, 7).ToArgb());
+                Click("enableApiKeyCtxMenu_DropDownItemClicked", "urlCtxMenu");
+                open(server.Url + "eicar.com");
+                Assert.Equal(Color.FromArgb(85, 85, 85).ToArgb(), Center(Item("virusTotalUrlCtxMenu").Image).ToArgb());
+                Assert.True(TestUi.Pump(() => Center(Item("virusTotalUrlCtxMenu").Image).ToArgb() == Color.Red.ToArgb(), 5000));
+
+                // Domain on: its host held the EICAR URL; another host is clean, an unknown one stays grey.
+                Click("enableApiKeyCtxMenu_DropDownItemClicked", "domainCtxMenu");
+                open(server.Url + "eicar.com");
+                Assert.True(TestUi.Pump(() => Center(Item("virusTotalDomainCtxMenu").Image).ToArgb() == Color.Red.ToArgb(), 5000));
+                open("http://localhost/clean");
+                Assert.True(TestUi.Pump(() => Center(Item("virusTotalDomainCtxMenu").Image).ToArgb() == Color.Green.ToArgb(), 5000));
+                Assert.Equal(Color.FromArgb(85, 85, 85).ToArgb(), open("http://no-such-host.invalid/x").ToArgb());
+                TestUi.Pump(() => false, 2500);
+                Assert.Equal(Color.FromArgb(85, 85, 85).ToArgb(), Center(Item("virusTotalDomainCtxMenu").Image).ToArgb());
+
+                open(server.Url + "eicar.com");
+                Click("ctxMenuStripEdit_ItemClicked", "virusTotalUrlCtxMenu");
+                Assert.Equal("https://www.virustotal.com/gui/url/" + Convert.ToBase64String(Encoding.UTF8.GetBytes(server.Url + "eicar.com")).TrimEnd('='), Opened(folder));
+            });
+        }
+    }
+}
