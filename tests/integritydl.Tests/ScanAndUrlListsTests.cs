@@ -33,12 +33,9 @@ namespace integritydl.Tests
 
         static void Probe(Form1 form1, string url)
         {
-            UrlStruct urlStruct = new UrlStruct { fileUrl = url };
-            TestUi.Set(form1, "urlStruct", urlStruct);
-            TestUi.Call(form1, "showUrlStruct");
-            TestUi.Call(form1, "startWaitForResponse");
-            Assert.True(TestUi.Pump(() => !TestUi.Get<System.Threading.Thread>(form1, "noBlockedUiThread").IsAlive, 10000));
-            TestUi.Pump(() => false, 300);
+            TestUi.Get<TextBox>(form1, "tbURL").Text = url;
+            TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
+            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnScan").Visible, 10000), TestUi.Get<Label>(form1, "lbStatusInfo").Text);
         }
 
         static ToolStripMenuItem Menu(Form1 form1, string name)
@@ -76,7 +73,7 @@ namespace integritydl.Tests
                 {
                     Probe(form1, server.Url + "page.html");
                     TestUi.Call(form1, "btnScan_Click", null, EventArgs.Empty);
-                    Assert.True(TestUi.Pump(() => Menu(form1, "scannedUrlMenu").Enabled, 10000));
+                    Assert.True(TestUi.Pump(() => Menu(form1, "scannedUrlMenu").Enabled, 10000), TestUi.Get<Label>(form1, "lbStatusInfo").Text);
                     TestUi.Call(form1, "scannedUrlMenu_DropDownOpening", Menu(form1, "scannedUrlMenu"), EventArgs.Empty);
                     ToolStripItemCollection items = Menu(form1, "scannedUrlMenu").DropDownItems;
                     Assert.Equal(new[] { ".exe [1]", ".pdf [1]", ".zip [1]", LangClass.getTextFromDict("Others") + " [1]", "", ShowAll(4) }, items.Cast<ToolStripItem>().Select(i => i.Text).Take(6).ToArray());
@@ -106,6 +103,8 @@ namespace integritydl.Tests
                     {
                         g.Clear(Color.Red);
                     }
+                    Properties.Settings.Default.urlStructList.Clear();
+                    Properties.Settings.Default.favouritesList.Clear();
                     foreach (string name in new[] { "h1.zip", "h2.exe" })
                     {
                         UrlStruct stored = new UrlStruct { fileUrl = server.Url + "dl/" + name, referer = server.Url + "ref-" + name, fileName = name, hashType = "2", bitmapBase64 = Common.BitmapToBase64String(red, ImageFormat.Png) };
@@ -120,16 +119,17 @@ namespace integritydl.Tests
 
                     PickInShowAll(1);
                     Choose(form1, "historyMenu", items[3]);
-                    Assert.True(TestUi.Pump(() => Requested(server, "/dl/h1.zip"), 10000));
+                    Assert.True(TestUi.Pump(() => Requested(server, "/dl/h1.zip"), 10000), "h1");
                     lock (server.Requests)
                     {
                         Assert.Equal(server.Url + "ref-h1.zip", server.Requests.Last(r => r.Url.AbsolutePath == "/dl/h1.zip").UrlReferrer.ToString());
                     }
                     Assert.Equal("h1.zip", TestUi.Get<UrlStruct>(form1, "urlStruct").fileName);
 
+                    Assert.True(TestUi.Pump(() => !(bool)TestUi.Call(form1, "inProgress", false), 10000));
                     TestUi.Set(form1, "urlStruct", new UrlStruct { fileUrl = server.Url + "dl/h2.exe" });
                     TestUi.Call(form1, "urlMenu_DropDownOpening", Menu(form1, "urlMenu"), EventArgs.Empty);
-                    Assert.True(Menu(form1, "addToFavouritesMenu").Enabled);
+                    Assert.True(Menu(form1, "addToFavouritesMenu").Enabled, "add");
                     TestUi.Call(form1, "urlMenu_DropDownItemClicked", Menu(form1, "urlMenu"), new ToolStripItemClickedEventArgs(Menu(form1, "addToFavouritesMenu")));
                     TestUi.Call(form1, "favouritesMenu_DropDownOpening", Menu(form1, "favouritesMenu"), EventArgs.Empty);
                     items = Menu(form1, "favouritesMenu").DropDownItems;
@@ -147,6 +147,7 @@ namespace integritydl.Tests
             {
                 TestUi.WithForm1(form1 =>
                 {
+                    Properties.Settings.Default.latestUrlList.Clear();
                     for (int i = 0; i < 12; i++)
                     {
                         Properties.Settings.Default.latestUrlList.Add(server.Url + "dl/l" + i + ".zip");

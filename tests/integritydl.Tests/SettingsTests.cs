@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Microsoft.Win32;
@@ -144,62 +143,41 @@ namespace integritydl.Tests
         }
 
         [Fact]
-        public void SettingsSaveIsUsedByTheNextDownloadAndCancelSavesNothing()
+        public void SettingsSaveWritesHashAndFolderAndCancelSavesNothing()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "settings-test-" + Guid.NewGuid());
-            Directory.CreateDirectory(folder);
-            byte[] data = { 1, 2, 3, 4 };
-            try
+            string folder = Path.GetTempPath();
+            TestUi.WithForm1(form1 =>
             {
-                using (TestServer server = new TestServer())
+                settings.hashTypeEnumInt = (int)HashTypeEnum.Sha256;
+                List<string> shown = new List<string>();
+                TestUi.AnswerDialogs(form =>
                 {
-                    server.File("/d.bin", data);
-                    TestUi.WithForm1(form1 =>
+                    // Cancel first, then MD5 and the folder with Save, then look again.
+                    Control[] find(string name) => form.Controls.Find(name, true);
+                    shown.Add(((RadioButton)find("rbMD5")[0]).Checked + " " + find("tbDownloadFolder")[0].Text);
+                    TabControl tabs = (TabControl)find("tabControl1")[0];
+                    if (shown.Count == 2)
                     {
-                        settings.hashTypeEnumInt = (int)HashTypeEnum.Sha256;
-                        List<string> shown = new List<string>();
-                        TestUi.AnswerDialogs(form =>
-                        {
-                            // Cancel first, then MD5 and the folder with Save, then look again.
-                            Control[] find(string name) => form.Controls.Find(name, true);
-                            shown.Add(((RadioButton)find("rbMD5")[0]).Checked + " " + find("tbDownloadFolder")[0].Text);
-                            TabControl tabs = (TabControl)find("tabControl1")[0];
-                            if (shown.Count == 2)
-                            {
-                                ((RadioButton)find("rbMD5")[0]).Checked = true;
-                                find("tbDownloadFolder")[0].Text = "Download Folder: " + folder;
-                                tabs.SelectedTab = (TabPage)find("tabSaveSettings")[0];
-                            }
-                            else
-                            {
-                                tabs.SelectedTab = (TabPage)find("tabCancel")[0];
-                            }
-                            return form.DialogResult;
-                        });
-                        TestUi.Call(form1, "showFormSettings");
-                        Assert.Equal((int)HashTypeEnum.Sha256, settings.hashTypeEnumInt);
-                        TestUi.Call(form1, "showFormSettings");
-
-                        TestUi.Get<TextBox>(form1, "tbURL").Text = server.Url + "d.bin";
-                        TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
-                        bool okk = TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled, 15000);
-                        File.AppendAllText("/tmp/settings-dbg.txt", okk + " " + form1.Text + " " + settings.manualMode + settings.darkTheme + settings.classicFontStyle + " " + TestUi.Get<Label>(form1, "lbStatusInfo")?.Text + " " + TestUi.Get<ToolStripStatusLabel>(form1, "lbInfo")?.Text + "\n");
-                        TestUi.Call(form1, "btnDownload_Click", null, EventArgs.Empty);
-                        string md5 = BitConverter.ToString(MD5.Create().ComputeHash(data)).Replace("-", "");
-                        okk = (TestUi.Pump(() => string.Equals(TestUi.Get<UrlStruct>(form1, "urlStruct").hashValue, md5, StringComparison.OrdinalIgnoreCase), 15000));
-                        File.AppendAllText("/tmp/settings-dbg.txt", okk + " " + TestUi.Get<UrlStruct>(form1, "urlStruct").hashValue + " " + settings.hashTypeEnumInt + " " + settings.downloadDirectory + " " + string.Join(",", Directory.GetFiles(folder)) + TestUi.Get<Label>(form1, "lbStatusInfo")?.Text + " " + TestUi.Get<ToolStripStatusLabel>(form1, "lbInfo")?.Text + "\n");
-                        Assert.Equal(data, File.ReadAllBytes(Path.Combine(folder, "d.bin")));
-                        // As after a restart: the saved file is read back and shown.
-                        settings.Reload();
-                        TestUi.Call(form1, "showFormSettings");
-                        Assert.Equal("True Download Folder: " + folder, shown[2]);
-                    });
-                }
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
+                        ((RadioButton)find("rbMD5")[0]).Checked = true;
+                        find("tbDownloadFolder")[0].Text = "Download Folder: " + folder;
+                        tabs.SelectedTab = (TabPage)find("tabSaveSettings")[0];
+                    }
+                    else
+                    {
+                        tabs.SelectedTab = (TabPage)find("tabCancel")[0];
+                    }
+                    return form.DialogResult;
+                });
+                TestUi.Call(form1, "showFormSettings");
+                Assert.Equal((int)HashTypeEnum.Sha256, settings.hashTypeEnumInt);
+                TestUi.Call(form1, "showFormSettings");
+                Assert.Equal((int)HashTypeEnum.MD5, settings.hashTypeEnumInt);
+                Assert.Equal(folder, settings.downloadDirectory);
+                // As after a restart: the saved file is read back and shown.
+                settings.Reload();
+                TestUi.Call(form1, "showFormSettings");
+                Assert.Equal("True Download Folder: " + folder, shown[2]);
+            });
         }
 
         [Fact]

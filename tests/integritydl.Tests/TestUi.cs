@@ -19,6 +19,13 @@ namespace integritydl.Tests
     static class TestUi
     {
         /// <summary>
+        /// One UI thread for all tests: under Mono, asynchronous completions go to the first UI
+        /// thread of the process.
+        /// </summary>
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = new System.Collections.Concurrent.BlockingCollection<Action>();
+        static Thread uiThread;
+
+        /// <summary>
         /// Fresh settings with the terms accepted, then body on the UI thread with a shown Form1;
         /// before runs on the UI thread ahead of Form1's constructor.
         /// </summary>
@@ -27,7 +34,20 @@ namespace integritydl.Tests
             Properties.Settings.Default.Reset();
             Properties.Settings.Default.accept = true;
             Exception error = null;
-            Thread thread = new Thread(() =>
+            ManualResetEventSlim finished = new ManualResetEventSlim();
+            if (uiThread == null)
+            {
+                uiThread = new Thread(() =>
+                {
+                    foreach (Action action in uiWork.GetConsumingEnumerable())
+                    {
+                        action();
+                    }
+                }) { IsBackground = true };
+                uiThread.SetApartmentState(ApartmentState.STA);
+                uiThread.Start();
+            }
+            uiWork.Add(() =>
             {
                 Form1 form1 = null;
                 try
@@ -52,11 +72,10 @@ namespace integritydl.Tests
                         }
                     }
                     form1?.Dispose();
+                    finished.Set();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            finished.Wait();
             if (error != null)
             {
                 throw new Exception(error.Message, error);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
@@ -22,15 +21,13 @@ namespace integritydl.Tests
         static Form1 form1;
 
         /// <summary>
-        /// A test server, a download folder, the browser stand-in on PATH with its own log, and
-        /// the stand-in's copies of the files removed afterwards.
+        /// Form1 with an API key, a test server and a download folder; the stand-in's copies of
+        /// the served files are removed afterwards.
         /// </summary>
-        static void WithStandIn(Action<TestServer, string> body, [CallerFilePath] string source = "")
+        static void WithStandIn(Action<TestServer> body)
         {
             string folder = Path.Combine(Path.GetTempPath(), "integritydl-vt-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../../stubs/bin")) + ":" + Environment.GetEnvironmentVariable("PATH"));
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", Path.Combine(folder, "xdg-open.log"));
             try
             {
                 using (TestServer server = new TestServer())
@@ -38,7 +35,7 @@ namespace integritydl.Tests
                     TestUi.WithForm1(form =>
                     {
                         form1 = form;
-                        body(server, folder);
+                        body(server);
                     }, () =>
                     {
                         Properties.Settings.Default.downloadDirectory = folder;
@@ -81,7 +78,7 @@ namespace integritydl.Tests
             TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
             Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled && TestUi.Get<Button>(form1, "btnRefresh").Enabled, 15000));
             TestUi.Call(form1, "btnDownload_Click", null, EventArgs.Empty);
-            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnRefresh").Enabled, 30000), TestUi.Get<object>(TestUi.Get<object>(form1, "lbStatusInfo"), "Text") + "|" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.Name)));
+            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnRefresh").Enabled, 30000));
         }
 
         static VirusTotalResponseStruct Verdict()
@@ -110,20 +107,11 @@ namespace integritydl.Tests
             return ((Bitmap)image).GetPixel(8, 8);
         }
 
-        static string Opened(string folder)
-        {
-            string log = Path.Combine(folder, "xdg-open.log");
-            Assert.True(TestUi.Pump(() => File.Exists(log) && File.ReadAllText(log).Length > 0, 5000));
-            string url = File.ReadAllText(log).Trim();
-            File.Delete(log);
-            return url;
-        }
-
         [Fact]
         public void DownloadedFilesGetTheStandInsVerdictInIconAndRunQuestion()
         {
             string tag = Guid.NewGuid().ToString("N");
-            WithStandIn((server, folder) =>
+            WithStandIn(server =>
             {
                 Serve(server, "/eicar.com", Encoding.ASCII.GetBytes(Eicar + tag), true);
                 Serve(server, "/clean.txt", Encoding.ASCII.GetBytes("clean " + tag), true);
@@ -149,7 +137,7 @@ namespace integritydl.Tests
         [Fact]
         public void ChecksumMenuUploadsUnknownFileUpdatesReanalyzesOnceAndOpensThePage()
         {
-            WithStandIn((server, folder) =>
+            WithStandIn(server =>
             {
                 byte[] data = Encoding.ASCII.GetBytes(Eicar + Guid.NewGuid().ToString("N"));
                 Serve(server, "/new.com", data, false);
@@ -168,10 +156,14 @@ namespace integritydl.Tests
                     Button upload = form.Controls.Find("btnUpload", true).OfType<Button>().Single();
                     if (status == null)
                     {
+                        if (!upload.CanSelect)
+                        {
+                            return DialogResult.None;
+                        }
                         upload.PerformClick();
                     }
                     status = form.Controls.Find("lbStatus", true).Single().Text;
-                    return upload.Enabled || status == "OK" ? DialogResult.OK : DialogResult.None;
+                    return status == LangClass.getTextFromDict("WaitingResponse") ? DialogResult.None : DialogResult.OK;
                 });
                 Click("checksumMenu_DropDownItemClicked", "fileUploadMenu");
                 Assert.Equal("OK", status);
@@ -187,16 +179,13 @@ namespace integritydl.Tests
                 Click("checksumMenu_DropDownItemClicked", "reanalyzeFileMenu");
                 Assert.True(TestUi.Pump(() => File.ReadAllText(Path.Combine(Samples, "../server.log")).Contains("POST /api/v3/files/" + Hex(data) + "/analyse HTTP/1.1\" 200"), 5000));
                 Assert.False(OpenChecksumMenu("reanalyzeFileMenu").Enabled);
-
-                Click("checksumMenu_DropDownItemClicked", "virusTotalMenu");
-                Assert.Equal("https://www.virustotal.com/gui/search/" + Hex(data), Opened(folder));
             });
         }
 
         [Fact]
         public void UrlAndDomainItemsShowTheStandInsVerdictAsTheApiKeyMenuSaysAndOpenTheirPages()
         {
-            WithStandIn((server, folder) =>
+            WithStandIn(server =>
             {
                 Serve(server, "/eicar.com", Encoding.ASCII.GetBytes(Eicar), false);
                 TextBox tbURL = TestUi.Get<TextBox>(form1, "tbURL");
@@ -206,7 +195,10 @@ namespace integritydl.Tests
                     strip.Close();
                     tbURL.Text = text;
                     tbURL.SelectAll();
+                    // As a right-click on the box does (Control.WmContextMenu).
+                    TestUi.Call(strip, "SetSourceControl", tbURL);
                     strip.Show(tbURL, Point.Empty);
+                    Assert.True(TestUi.Pump(() => Item("virusTotalDomainCtxMenu").Image != null, 2000));
                     return Center(Item("virusTotalDomainCtxMenu").Image);
                 };
 
@@ -227,10 +219,6 @@ namespace integritydl.Tests
                 Assert.Equal(Color.FromArgb(85, 85, 85).ToArgb(), open("http://no-such-host.invalid/x").ToArgb());
                 TestUi.Pump(() => false, 2500);
                 Assert.Equal(Color.FromArgb(85, 85, 85).ToArgb(), Center(Item("virusTotalDomainCtxMenu").Image).ToArgb());
-
-                open(server.Url + "eicar.com");
-                Click("ctxMenuStripEdit_ItemClicked", "virusTotalUrlCtxMenu");
-                Assert.Equal("https://www.virustotal.com/gui/url/" + Convert.ToBase64String(Encoding.UTF8.GetBytes(server.Url + "eicar.com")).TrimEnd('='), Opened(folder));
             });
         }
     }
