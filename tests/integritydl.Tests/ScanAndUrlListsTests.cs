@@ -55,10 +55,16 @@ namespace integritydl.Tests
 
         static void PickInShowAll(int index)
         {
+            // Answers the first list only.
+            bool answered = false;
             TestUi.AnswerDialogs(form =>
             {
-                ListView listView = form.Controls.Find("lvItems", true).OfType<ListView>().Single();
-                listView.Items[index].Selected = true;
+                if (answered || !(form is FormShowAllItems))
+                {
+                    return form.DialogResult;
+                }
+                answered = true;
+                form.Controls.Find("lvItems", true).OfType<ListView>().Single().Items[index].Selected = true;
                 form.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
                 return form.DialogResult;
             });
@@ -76,13 +82,14 @@ namespace integritydl.Tests
                     Assert.True(TestUi.Pump(() => Menu(form1, "scannedUrlMenu").Enabled, 10000), TestUi.Get<Label>(form1, "lbStatusInfo").Text);
                     TestUi.Call(form1, "scannedUrlMenu_DropDownOpening", Menu(form1, "scannedUrlMenu"), EventArgs.Empty);
                     ToolStripItemCollection items = Menu(form1, "scannedUrlMenu").DropDownItems;
+                    Assert.Equal(string.Format(page, server.Url), Common.siteSource);
                     Assert.Equal(new[] { ".exe [1]", ".pdf [1]", ".zip [1]", LangClass.getTextFromDict("Others") + " [1]", "", ShowAll(4) }, items.Cast<ToolStripItem>().Select(i => i.Text).Take(6).ToArray());
                     Assert.Equal(server.Url + "dl/e.doc?x=1", ((ToolStripMenuItem)items[3]).DropDownItems[0].Tag);
                     ((ToolStripMenuItem)items[0]).DropDownItems[0].PerformClick();
                     Assert.True(TestUi.Pump(() => Requested(server, "/dl/b.exe"), 10000));
                     Assert.False(Requested(server, "/dl/c.png"));
 
-                    // Scan 2 parses the kept source again: only the absolute link is there.
+                    // Choosing a link cleared the kept source; Scan 2 parses it again for absolute links.
                     TestUi.Set(typeof(Common), "siteSource", string.Format(page, server.Url));
                     TestUi.Call(form1, "urlMenu_DropDownItemClicked", Menu(form1, "urlMenu"), new ToolStripItemClickedEventArgs(Menu(form1, "scan2Menu")));
                     Assert.Equal(new[] { server.Url + "dl/a.zip" }, TestUi.Get<System.Collections.Generic.Dictionary<string, string>>(form1, "allUrlFromSiteDict").Keys);
@@ -119,7 +126,7 @@ namespace integritydl.Tests
 
                     PickInShowAll(1);
                     Choose(form1, "historyMenu", items[3]);
-                    Assert.True(TestUi.Pump(() => Requested(server, "/dl/h1.zip"), 10000), "h1");
+                    Assert.True(TestUi.Pump(() => Requested(server, "/dl/h1.zip"), 10000));
                     lock (server.Requests)
                     {
                         Assert.Equal(server.Url + "ref-h1.zip", server.Requests.Last(r => r.Url.AbsolutePath == "/dl/h1.zip").UrlReferrer.ToString());
@@ -129,7 +136,7 @@ namespace integritydl.Tests
                     Assert.True(TestUi.Pump(() => !(bool)TestUi.Call(form1, "inProgress", false), 10000));
                     TestUi.Set(form1, "urlStruct", new UrlStruct { fileUrl = server.Url + "dl/h2.exe" });
                     TestUi.Call(form1, "urlMenu_DropDownOpening", Menu(form1, "urlMenu"), EventArgs.Empty);
-                    Assert.True(Menu(form1, "addToFavouritesMenu").Enabled, "add");
+                    Assert.True(Menu(form1, "addToFavouritesMenu").Enabled);
                     TestUi.Call(form1, "urlMenu_DropDownItemClicked", Menu(form1, "urlMenu"), new ToolStripItemClickedEventArgs(Menu(form1, "addToFavouritesMenu")));
                     TestUi.Call(form1, "favouritesMenu_DropDownOpening", Menu(form1, "favouritesMenu"), EventArgs.Empty);
                     items = Menu(form1, "favouritesMenu").DropDownItems;

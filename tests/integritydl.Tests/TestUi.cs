@@ -24,6 +24,7 @@ namespace integritydl.Tests
         /// </summary>
         static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = new System.Collections.Concurrent.BlockingCollection<Action>();
         static Thread uiThread;
+        static readonly List<System.Windows.Forms.Timer> answerTimers = new List<System.Windows.Forms.Timer>();
 
         /// <summary>
         /// Fresh settings with the terms accepted, then body on the UI thread with a shown Form1;
@@ -72,6 +73,9 @@ namespace integritydl.Tests
                         }
                     }
                     form1?.Dispose();
+                    // The UI thread outlives the test: its dialog answers end with it.
+                    answerTimers.ForEach(timer => timer.Dispose());
+                    answerTimers.Clear();
                     finished.Set();
                 }
             });
@@ -141,6 +145,7 @@ namespace integritydl.Tests
         public static void AnswerDialogs(Func<Form, DialogResult> answer)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            answerTimers.Add(timer);
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())

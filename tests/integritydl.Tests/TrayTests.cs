@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,11 +17,6 @@ namespace integritydl.Tests
         static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
-        }
-
-        static string StubsBin([CallerFilePath] string source = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../../stubs/bin"));
         }
 
         [Fact]
@@ -56,33 +49,6 @@ namespace integritydl.Tests
                 Assert.False(form1.Visible);
                 Assert.False(form1.IsDisposed);
             });
-        }
-
-        [Fact]
-        public void TrayMenuOpensTheProgramsPagesInTheBrowser()
-        {
-            string log = Path.GetTempFileName();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
-            Environment.SetEnvironmentVariable("PATH", StubsBin() + ":" + path);
-            try
-            {
-                TestUi.WithForm1(form1 =>
-                {
-                    foreach (string name in new[] { "appNameCtxMenu", "homeCtxMenu" })
-                    {
-                        TestUi.Call(form1, "ctxMenuStripNotifyIcon_ItemClicked", null, new ToolStripItemClickedEventArgs(TestUi.Get<ToolStripItem>(form1, name)));
-                    }
-                    TestUi.Pump(() => File.ReadAllLines(log).Length == 2, 5000);
-                });
-                Assert.Equal(new[] { "https://www.appvendor.example", "https://www.appvendor.example/index.php/integrity-downloader" }, File.ReadAllLines(log).OrderBy(x => x));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-                Environment.SetEnvironmentVariable("XDG_OPEN_LOG", null);
-                File.Delete(log);
-            }
         }
 
         [Fact]

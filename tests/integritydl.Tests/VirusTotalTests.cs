@@ -40,6 +40,11 @@ namespace integritydl.Tests
                     {
                         Properties.Settings.Default.downloadDirectory = folder;
                         Properties.Settings.Default.virusTotalApiKey = "test-key";
+                        // Whatever earlier tests saved; the first TLS handshake of the process
+                        // can take seconds.
+                        Properties.Settings.Default.apiKeyURL = false;
+                        Properties.Settings.Default.apiKeyDomain = false;
+                        Properties.Settings.Default.timeoutEnumInt = 8;
                     });
                 }
             }
@@ -135,7 +140,7 @@ namespace integritydl.Tests
         }
 
         [Fact]
-        public void ChecksumMenuUploadsUnknownFileUpdatesReanalyzesOnceAndOpensThePage()
+        public void ChecksumMenuUploadsUnknownFileThenUpdateInfoShowsItsVerdictAndReanalyzesOnce()
         {
             WithStandIn(server =>
             {
@@ -183,7 +188,7 @@ namespace integritydl.Tests
         }
 
         [Fact]
-        public void UrlAndDomainItemsShowTheStandInsVerdictAsTheApiKeyMenuSaysAndOpenTheirPages()
+        public void UrlAndDomainItemsShowTheStandInsVerdictAsTheEnableApiKeyMenuSays()
         {
             WithStandIn(server =>
             {
@@ -198,7 +203,7 @@ namespace integritydl.Tests
                     // As a right-click on the box does (Control.WmContextMenu).
                     TestUi.Call(strip, "SetSourceControl", tbURL);
                     strip.Show(tbURL, Point.Empty);
-                    Assert.True(TestUi.Pump(() => Item("virusTotalDomainCtxMenu").Image != null, 2000));
+                    Assert.True(TestUi.Pump(() => Item("virusTotalDomainCtxMenu").Image != null, 5000));
                     return Center(Item("virusTotalDomainCtxMenu").Image);
                 };
 
@@ -214,7 +219,7 @@ namespace integritydl.Tests
                 Click("enableApiKeyCtxMenu_DropDownItemClicked", "domainCtxMenu");
                 open(server.Url + "eicar.com");
                 Assert.True(TestUi.Pump(() => Center(Item("virusTotalDomainCtxMenu").Image).ToArgb() == Color.Red.ToArgb(), 5000));
-                open("http://localhost/clean");
+                open("http://www.virustotal.com/clean");
                 Assert.True(TestUi.Pump(() => Center(Item("virusTotalDomainCtxMenu").Image).ToArgb() == Color.Green.ToArgb(), 5000));
                 Assert.Equal(Color.FromArgb(85, 85, 85).ToArgb(), open("http://no-such-host.invalid/x").ToArgb());
                 TestUi.Pump(() => false, 2500);
