@@ -534,6 +534,8 @@ namespace integritydl
                 chart1.Series[0].Points.Add(random.Next(600, 1234));
             }
             toolStripControlHost = new ToolStripControlHost(chart1);
+            // Under Mono the first host has already centred the chart in its empty bounds.
+            toolStripControlHost.ControlAlign = ContentAlignment.TopLeft;
             toolStripControlHost.Padding = Padding.Empty;
             toolStripControlHost.Margin = Padding.Empty;
             toolStripControlHost.AutoSize = false;

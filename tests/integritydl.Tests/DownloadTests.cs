@@ -99,6 +99,35 @@ namespace integritydl.Tests
         }
 
         [Fact]
+        public void ChecksumMenuSetsTypeCaseChecksumFileAbbreviationAndCopies()
+        {
+            byte[] data = System.Text.Encoding.ASCII.GetBytes("checksum menu");
+            WithFolder((folder, server) =>
+            {
+                server.File("/menu.txt", data);
+                TestUi.WithForm1(form1 =>
+                {
+                    TestUi.Call(form1, "typeMenu_DropDownOpening", null, EventArgs.Empty);
+                    TestUi.Call(form1, "typeMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(TestUi.Get<ToolStripMenuItem>(form1, "md5Menu")));
+                    TestUi.Call(form1, "othersChecksumMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(TestUi.Get<ToolStripMenuItem>(form1, "upperCaseMenu")));
+                    TestUi.Call(form1, "othersChecksumMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(TestUi.Get<ToolStripMenuItem>(form1, "addChecksumFileMenu")));
+                    ProbeAndDownload(form1, server.Url + "menu.txt");
+                    string md5 = Hex(MD5.Create().ComputeHash(data)).ToUpper();
+                    Assert.Equal(md5, Status(form1));
+                    Assert.Equal(new[] { Path.Combine(folder, "menu.txt") }, Directory.GetFiles(folder));
+
+                    ToolStripItem mainInfo = TestUi.Get<ToolStripMenuItem>(form1, "abbreviationMenu").DropDownItems.Cast<ToolStripItem>()
+                        .Single(item => item.Tag != null && item.Tag.ToString() == "MainInfo");
+                    TestUi.Call(form1, "abbreviationMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(mainInfo));
+                    Assert.Equal(md5.Substring(0, 3) + "..." + md5.Substring(29) + "   [32 / MD5]", Status(form1));
+
+                    TestUi.Call(form1, "checksumMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(TestUi.Get<ToolStripMenuItem>(form1, "copyChecksumMenu")));
+                    Assert.Equal(md5, Clipboard.GetText());
+                }, () => Before(folder));
+            });
+        }
+
+        [Fact]
         public void FileThatChangesSizeAfterTheProbeIsDeleted()
         {
             WithFolder((folder, server) =>
