@@ -14,21 +14,26 @@ namespace integritydl.Tests
             return BitConverter.ToString(hash).Replace("-", "").ToLower();
         }
 
-        /// <summary>
-        /// Probes link through btnRefresh_Click, then downloads it and waits for the end.
-        /// </summary>
-        static void ProbeAndDownload(Form1 form1, string link)
+        static void Probe(Form1 form1, string link)
         {
             TestUi.Get<TextBox>(form1, "tbURL").Text = link;
             TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
             Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled && TestUi.Get<Button>(form1, "btnRefresh").Enabled, 15000));
-            Download(form1);
         }
 
+        /// <summary>
+        /// Downloads the probed link and waits until the completion handler has ended.
+        /// </summary>
         static void Download(Form1 form1)
         {
             TestUi.Call(form1, "btnDownload_Click", null, EventArgs.Empty);
-            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnRefresh").Enabled, 30000), Status(form1) + " | " + TestUi.Get<Button>(form1, "btnDownload").Text);
+            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnRefresh").Enabled, 30000));
+        }
+
+        static void ProbeAndDownload(Form1 form1, string link)
+        {
+            Probe(form1, link);
+            Download(form1);
         }
 
         static string Status(Form1 form1)
@@ -159,20 +164,18 @@ namespace integritydl.Tests
                     context.Response.ContentLength64 = 100000;
                     context.Response.OutputStream.Write(new byte[1000], 0, 1000);
                     context.Response.OutputStream.Flush();
-                    if (context.Request.HttpMethod == "GET" && server.Requests.Count > 1)
+                    if (server.Requests.Count > 1)
                     {
                         System.Threading.Thread.Sleep(3000);
                     }
                 };
                 TestUi.WithForm1(form1 =>
                 {
-                    TestUi.Get<TextBox>(form1, "tbURL").Text = server.Url + "slow.bin";
-                    TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
-                    Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled && TestUi.Get<Button>(form1, "btnRefresh").Enabled, 15000));
+                    Probe(form1, server.Url + "slow.bin");
                     TestUi.Call(form1, "btnDownload_Click", null, EventArgs.Empty);
-                    Assert.True(TestUi.Pump(() => Directory.GetFiles(folder).Length > 0, 5000), "no file " + Status(form1));
+                    Assert.True(TestUi.Pump(() => Directory.GetFiles(folder).Length > 0, 5000));
                     TestUi.Call(form1, "btnDelete_Click", null, EventArgs.Empty);
-                    Assert.True(TestUi.Pump(() => Directory.GetFiles(folder).Length == 0 && !TestUi.Get<System.Net.WebClient>(form1, "webClient").IsBusy, 10000), "left " + Status(form1) + string.Join(",", Directory.GetFiles(folder)));
+                    Assert.True(TestUi.Pump(() => Directory.GetFiles(folder).Length == 0 && !TestUi.Get<System.Net.WebClient>(form1, "webClient").IsBusy, 10000));
                 }, () => Before(folder));
             });
         }
