@@ -41,16 +41,9 @@ namespace integritydl.Tests
             return TestUi.Get<Label>(form1, "lbStatusInfo").Text;
         }
 
-        /// <summary>
-        /// Mono's WindowsFormsSynchronizationContext posts to one static control made on the first
-        /// UI thread of the process; each test has its own, so WebClient events and awaits need it there.
-        /// </summary>
         static void Before(string folder)
         {
             Properties.Settings.Default.downloadDirectory = folder;
-            Control control = new Control();
-            control.CreateControl();
-            TestUi.Set(typeof(WindowsFormsSynchronizationContext), "invoke_control", control);
         }
 
         static void WithFolder(Action<string, TestServer> body)
