@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 
 namespace integritydl
@@ -11,12 +12,31 @@ namespace integritydl
         public static string getConcurrentApps()
         {
             Process current = Process.GetCurrentProcess();
-            var others = Process.GetProcessesByName(current.ProcessName).Where(p => p.Id != current.Id).ToList();
+            var others = Process.GetProcesses().Where(p => p.Id != current.Id && processName(p) == current.ProcessName).ToList();
             if (others.Count == 0)
             {
                 return "";
             }
             return System.Windows.Forms.Application.ProductName + " is already running (PID " + string.Join(", ", others.Select(p => p.Id)) + ").";
+        }
+
+        /// <summary>
+        /// Under Mono every other program is named after the runtime, so the name is taken from the
+        /// .exe in its command line.
+        /// </summary>
+        static string processName(Process p)
+        {
+            try
+            {
+                string cmdline = "/proc/" + p.Id + "/cmdline";
+                string exe = File.Exists(cmdline) ? File.ReadAllText(cmdline).Split('\0').FirstOrDefault(a => a.EndsWith(".exe")) : null;
+                return exe != null ? Path.GetFileNameWithoutExtension(exe) : p.ProcessName;
+            }
+            catch
+            {
+                // The process ended meanwhile.
+                return "";
+            }
         }
     }
 }

@@ -82,7 +82,7 @@ namespace integritydl.Tests
                 {
                     TestUi.Get<TextBox>(form1, "tbURL").Text = server.Url + "slow";
                     TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
-                    TestUi.Pump(() => false, 500);
+                    Assert.True(TestUi.Pump(() => server.Requests.Count > 0, 5000));
                     TestUi.Call(form1, "btnDelete_Click", null, EventArgs.Empty);
                     Assert.True(TestUi.Pump(() => !TestUi.Get<System.Threading.Thread>(form1, "noBlockedUiThread").IsAlive, 5000));
                     Assert.Equal("", TestUi.Get<Label>(form1, "lbFileSizeInfo").Text);

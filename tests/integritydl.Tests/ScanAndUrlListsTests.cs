@@ -38,6 +38,11 @@ namespace integritydl.Tests
             Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnScan").Visible, 10000), TestUi.Get<Label>(form1, "lbStatusInfo").Text);
         }
 
+        static void Idle(Form1 form1)
+        {
+            Assert.True(TestUi.Pump(() => !(bool)TestUi.Call(form1, "inProgress", false), 10000));
+        }
+
         static ToolStripMenuItem Menu(Form1 form1, string name)
         {
             return TestUi.Get<ToolStripMenuItem>(form1, name);
@@ -87,6 +92,7 @@ namespace integritydl.Tests
                     Assert.Equal(server.Url + "dl/e.doc?x=1", ((ToolStripMenuItem)items[3]).DropDownItems[0].Tag);
                     ((ToolStripMenuItem)items[0]).DropDownItems[0].PerformClick();
                     Assert.True(TestUi.Pump(() => Requested(server, "/dl/b.exe"), 10000));
+                    Idle(form1);
                     Assert.False(Requested(server, "/dl/c.png"));
 
                     // Choosing a link cleared the kept source; Scan 2 parses it again for absolute links.
@@ -133,7 +139,7 @@ namespace integritydl.Tests
                     }
                     Assert.Equal("h1.zip", TestUi.Get<UrlStruct>(form1, "urlStruct").fileName);
 
-                    Assert.True(TestUi.Pump(() => !(bool)TestUi.Call(form1, "inProgress", false), 10000));
+                    Idle(form1);
                     TestUi.Set(form1, "urlStruct", new UrlStruct { fileUrl = server.Url + "dl/h2.exe" });
                     TestUi.Call(form1, "urlMenu_DropDownOpening", Menu(form1, "urlMenu"), EventArgs.Empty);
                     Assert.True(Menu(form1, "addToFavouritesMenu").Enabled);
@@ -143,6 +149,7 @@ namespace integritydl.Tests
                     Assert.Equal(new[] { server.Url + "dl/h2.exe", "", ShowAll(1) }, items.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
                     Choose(form1, "favouritesMenu", items[0]);
                     Assert.True(TestUi.Pump(() => Requested(server, "/dl/h2.exe"), 10000));
+                    Idle(form1);
                 });
             }
         }
@@ -168,6 +175,7 @@ namespace integritydl.Tests
                     PickInShowAll(11);
                     Choose(form1, "latestMenu", items[11]);
                     Assert.True(TestUi.Pump(() => Requested(server, "/dl/l0.zip"), 10000));
+                    Idle(form1);
                 });
             }
         }
