@@ -169,6 +169,7 @@ namespace integritydl.Tests
         public readonly Dictionary<string, Action<HttpListenerContext>> Routes = new Dictionary<string, Action<HttpListenerContext>>();
         public readonly List<HttpListenerRequest> Requests = new List<HttpListenerRequest>();
         public readonly string Url;
+        volatile bool stopped;
 
         public TestServer()
         {
@@ -181,7 +182,8 @@ namespace integritydl.Tests
 
         void Serve()
         {
-            while (listener.IsListening)
+            // Under Mono IsListening can stay true after Close, and GetContext then throws at once.
+            while (!stopped)
             {
                 try
                 {
@@ -228,6 +230,7 @@ namespace integritydl.Tests
 
         public void Dispose()
         {
+            stopped = true;
             listener.Close();
         }
     }
