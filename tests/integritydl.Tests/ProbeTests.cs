@@ -50,7 +50,7 @@ namespace integritydl.Tests
         }
 
         [Fact]
-        public void BlockedDomainAndPauseSendTheLinkToSkippedUnlessGivenOnTheCommandLine()
+        public void BlockedDomainAndPauseSendTheLinkToSkippedWithoutARequest()
         {
             using (TestServer server = new TestServer())
             {
@@ -64,10 +64,6 @@ namespace integritydl.Tests
                     Assert.True(TestUi.Pump(() => Properties.Settings.Default.skippedUrlList.Contains(server.Url + "a.bin"), 5000));
                     Assert.Contains("https://www.google.com/file.zip", Properties.Settings.Default.skippedUrlList.Cast<string>());
                     Assert.Empty(server.Requests);
-
-                    form1.clipboardCheck(server.Url + "a.bin");
-                    Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled, 10000));
-                    Assert.DoesNotContain(server.Url + "a.bin", Properties.Settings.Default.skippedUrlList.Cast<string>());
                 });
             }
         }

@@ -72,6 +72,11 @@ namespace integritydl.Tests
                             form.Close();
                         }
                     }
+                    // Form1's timers outlive the form; a stale polling timer would keep reading the clipboard.
+                    foreach (FieldInfo timer in typeof(Form1).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(System.Windows.Forms.Timer)))
+                    {
+                        ((System.Windows.Forms.Timer)timer.GetValue(form1))?.Stop();
+                    }
                     form1?.Dispose();
                     // The UI thread outlives the test: its dialog answers end with it.
                     answerTimers.ForEach(timer => timer.Dispose());
