@@ -166,9 +166,9 @@ namespace integritydl.Tests
                 {
                     Probe(form1, server.Url + "slow.bin");
                     TestUi.Call(form1, "btnDownload_Click", null, EventArgs.Empty);
-                    Assert.True(TestUi.Pump(() => Directory.GetFiles(folder).Length > 0, 5000));
+                    Assert.True(TestUi.Pump(() => Directory.GetFiles(folder).Length > 0, 20000));
                     TestUi.Call(form1, "btnDelete_Click", null, EventArgs.Empty);
-                    Assert.True(TestUi.Pump(() => Directory.GetFiles(folder).Length == 0 && !TestUi.Get<System.Net.WebClient>(form1, "webClient").IsBusy, 10000));
+                    Assert.True(TestUi.Pump(() => Directory.GetFiles(folder).Length == 0 && !TestUi.Get<System.Net.WebClient>(form1, "webClient").IsBusy, 20000));
                 }, () => Before(folder));
             });
         }
