@@ -39,6 +39,8 @@ namespace integritydl {
                     if (control is TextBox) {
                         control.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                         control.ContextMenuStrip = ctxMenuStripEdit;
+                        // Mono's TextBox has a ContextMenu of its own, shown before the strip.
+                        control.ContextMenu = null;
                         (control as TextBox).BorderStyle = BorderStyle.FixedSingle;
                         (control as TextBox).TextChanged += new EventHandler(TextBox_TextChanged);
                     }

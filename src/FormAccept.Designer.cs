@@ -28,7 +28,7 @@ namespace integritydl
             this.tbTerms.Multiline = true;
             this.tbTerms.Name = "tbTerms";
             this.tbTerms.ReadOnly = true;
-            this.tbTerms.Text = "This program is provided \"as is\", without warranty of any kind. You use it and the files it downloads at your own risk. Links and checksums are sent to VirusTotal only when you ask for it.";
+            this.tbTerms.Text = "This program is provided \"as is\", without warranty of any kind. You use it and the files it downloads at your own risk. The checksum of every downloaded file is looked up at VirusTotal; links and domains are sent to it only when you ask for it.";
             // 
             // panelButton
             // 

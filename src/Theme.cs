@@ -80,7 +80,8 @@ namespace integritydl
 
             protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
             {
-                e.TextColor = foreColor;
+                if (e.Item.Enabled)
+                    e.TextColor = foreColor;
                 base.OnRenderItemText(e);
             }
 
