@@ -80,8 +80,7 @@ namespace integritydl
 
             protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
             {
-                if (e.Item.Enabled)
-                    e.TextColor = foreColor;
+                e.TextColor = e.Item.Enabled ? foreColor : SystemColors.GrayText;
                 base.OnRenderItemText(e);
             }
 

@@ -18,7 +18,7 @@ namespace integritydl.Tests
         {
             TestUi.Get<TextBox>(form1, "tbURL").Text = link;
             TestUi.Call(form1, "btnRefresh_Click", null, EventArgs.Empty);
-            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled && TestUi.Get<Button>(form1, "btnRefresh").Enabled, 15000));
+            Assert.True(TestUi.Pump(() => TestUi.Get<Button>(form1, "btnDownload").Enabled && TestUi.Get<Button>(form1, "btnRefresh").Enabled && !TestUi.Get<System.Threading.Thread>(form1, "noBlockedUiThread").IsAlive, 15000));
         }
 
         /// <summary>
