@@ -22,8 +22,14 @@ namespace integritydl
         {
             try
             {
-                btnRefresh.Enabled = false;
-                btnDelete.Text = LangClass.getTextFromDict("Cancel");
+                // This runs on noBlockedUiThread, so every control update goes through the form's
+                // thread. The catch and finally post theirs without waiting, because Delete aborts
+                // this thread from the form's thread.
+                Invoke((MethodInvoker)delegate
+                {
+                    btnRefresh.Enabled = false;
+                    btnDelete.Text = LangClass.getTextFromDict("Cancel");
+                });
                 responseHeadersText = "";
                 using (MyWebClient webClient = new MyWebClient())
                 {
@@ -110,8 +116,13 @@ namespace integritydl
 
                         // This must follow the redirect step, because getFileNameFromUrl reads
                         // redirectedFileUrl to suggest a name.
-                        getFileNameFromUrl(webClient);
-                        if (!checkFileName(tbFileName.Text))
+                        bool fileNameOk = false;
+                        Invoke((MethodInvoker)delegate
+                        {
+                            getFileNameFromUrl(webClient);
+                            fileNameOk = checkFileName(tbFileName.Text);
+                        });
+                        if (!fileNameOk)
                         {
                             // A rejected name returns from inside the using blocks. The status
                             // text set by checkFileName stays, showUrlStruct does not run, the
@@ -150,7 +161,7 @@ namespace integritydl
                 }
                 // This runs only after a complete probe, so a failure leaves the fields from the
                 // previous link on screen.
-                showUrlStruct();
+                Invoke((MethodInvoker)showUrlStruct);
 
                 //recentlyaddedModLast visszateves
                 if (savedSettings.skippedUrlList.Contains(urlStruct.fileUrl))
@@ -170,22 +181,28 @@ namespace integritydl
                 Common.keepsItemNumber(savedSettings.latestUrlList, maxSavedListCount);
                 savedSettings.Save();
 
-                btnDownload.Enabled = true;
-                // Scanning is offered only for HTML pages. The "---" placeholder never starts with
-                // "text/html", so it hides the button.
-                btnScan.Visible = !string.IsNullOrWhiteSpace(urlStruct.contentType) && urlStruct.contentType.StartsWith("text/html");
-                showBtnChecksumType();
-                lbStatusInfo.Text = "";
+                Invoke((MethodInvoker)delegate
+                {
+                    btnDownload.Enabled = true;
+                    // Scanning is offered only for HTML pages. The "---" placeholder never starts with
+                    // "text/html", so it hides the button.
+                    btnScan.Visible = !string.IsNullOrWhiteSpace(urlStruct.contentType) && urlStruct.contentType.StartsWith("text/html");
+                    showBtnChecksumType();
+                    lbStatusInfo.Text = "";
+                });
             }
             catch (Exception var)
             {
                 // Any failure, including a timeout or a failed OpenRead, appears only as the
-                // exception message in the status bar.
-                lbStatusInfo.Text = var.Message;
+                // exception message in the status bar. A form closed during the probe takes no
+                // more updates.
+                if (!IsDisposed)
+                    BeginInvoke((MethodInvoker)delegate { lbStatusInfo.Text = var.Message; });
             }
             finally
             {
-                waitForResponseFinally();
+                if (!IsDisposed)
+                    BeginInvoke((MethodInvoker)waitForResponseFinally);
             }
         }
 

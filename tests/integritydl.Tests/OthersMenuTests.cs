@@ -13,7 +13,8 @@ namespace integritydl.Tests
             TestUi.Get<TextBox>(form1, "tbURL").Text = url;
             TestUi.Call(form1, "btnRefresh_Click", null, System.EventArgs.Empty);
             Thread thread = TestUi.Get<Thread>(form1, "noBlockedUiThread");
-            Assert.True(TestUi.Pump(() => !thread.IsAlive, 15000));
+            // The probe's status and buttons are posted to the form's thread as it ends.
+            Assert.True(TestUi.Pump(() => !thread.IsAlive && TestUi.Get<Button>(form1, "btnRefresh").Enabled, 15000));
         }
 
         static void Click(Form1 form1, string handler, ToolStripItem item)
