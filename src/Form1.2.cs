@@ -22,9 +22,6 @@ namespace integritydl
         {
             try
             {
-                // This runs on noBlockedUiThread, so every control update goes through the form's
-                // thread. The catch and finally post theirs without waiting, because Delete aborts
-                // this thread from the form's thread.
                 Invoke((MethodInvoker)delegate
                 {
                     btnRefresh.Enabled = false;
@@ -194,8 +191,9 @@ namespace integritydl
             catch (Exception var)
             {
                 // Any failure, including a timeout or a failed OpenRead, appears only as the
-                // exception message in the status bar. A form closed during the probe takes no
-                // more updates.
+                // exception message in the status bar. The catch and finally post their updates
+                // without waiting, because Delete aborts this thread from the form's thread; a form
+                // closed during the probe takes none.
                 if (!IsDisposed)
                     BeginInvoke((MethodInvoker)delegate { lbStatusInfo.Text = var.Message; });
             }
