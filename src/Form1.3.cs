@@ -758,6 +758,10 @@ namespace integritydl {
                 // starts during shutdown.
                 disableClipboardCheck = true;
                 pollingTimer.Stop();
+                // Event-driven mode leaves the clipboard viewer chain, joining its neighbours.
+                if (!currentPollingMode && !currentManualMode) {
+                    ChangeClipboardChain(this.Handle, nextClipboardViewer);
+                }
 
                 // Geometry is not saved while minimized, because Location then holds off-screen
                 // values. Size is saved only in the normal state, so a maximized size never

@@ -268,9 +268,9 @@ namespace integritydl
 
         /// <summary>
         /// Looks up the current hash at the VirusTotal v3 files endpoint. Without a hash it does
-        /// nothing.
+        /// nothing. With throwOnFailure a failed lookup is passed on to the caller.
         /// </summary>
-        private async Task getVirusTotalResponseStructByUrlStruct()
+        private async Task getVirusTotalResponseStructByUrlStruct(bool throwOnFailure = false)
         {
             try
             {
@@ -290,6 +290,7 @@ namespace integritydl
                     { "x-apikey", savedSettings.virusTotalApiKey },
                 },
                 };
+                using (client)
                 using (var response = await client.SendAsync(request))
                 {
                     // Any non-success status, such as an unknown hash or a missing key, throws
@@ -309,6 +310,8 @@ namespace integritydl
                 // maliciousPerUndetected for emptiness, so they then show no verdict and offer
                 // upload.
                 virusTotalResponseStruct = new VirusTotalResponseStruct();
+                if (throwOnFailure)
+                    throw;
             }
         }
 
@@ -575,7 +578,7 @@ namespace integritydl
 
                     startChecksumCalculationTimer();
 
-                    await getVirusTotalResponseStructByUrlStruct();
+                    await getVirusTotalResponseStructByUrlStruct(true);
 
                     lbStatusInfo.Text = LangClass.getTextFromDict("UpdateInfo") + " - " + LangClass.getTextFromDict("OK");
                     return;

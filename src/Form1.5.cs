@@ -680,10 +680,9 @@ namespace integritydl
                     {
                         continue;
                     }
-                    // The blacklist check is case-sensitive, because the extension is not
-                    // lowercased here, unlike the whitelist checks elsewhere. Example: ".EXE"
-                    // becomes "EXE".
-                    if (savedSettings.extensionBlacklist.Contains(extension.TrimStart(new char[] { '.' })))
+                    // The extension is lowercased for the blacklist check, like the whitelist
+                    // checks elsewhere. Example: ".EXE" becomes "exe".
+                    if (savedSettings.extensionBlacklist.Contains(extension.TrimStart(new char[] { '.' }).ToLower()))
                     {
                         continue;
                     }

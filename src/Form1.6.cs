@@ -53,7 +53,8 @@ namespace integritydl
             catch (Exception e2)
             {
                 // Any failure in delete, export or import is reported here and goes no further.
-                // Lists cleared in memory before the failure stay cleared.
+                // Settings changed in memory before the failure go back to the saved ones.
+                savedSettings.Reload();
                 FormMessage.ExceptionTextOut(e2);
             }
         }
@@ -274,12 +275,13 @@ namespace integritydl
                 savedSettings.extensionWhitelist.Clear();
                 savedSettings.blockedDomainList.Clear();
             }
+            using (reader)
             while (reader.Read())
             {
                 // A value that fails to convert, such as a bad colour or non-numeric integer text,
                 // throws here. Only that element is dropped and reading goes on with the next
-                // node. An error in the XML itself comes from Read in the loop condition, outside
-                // this try, and ends the import through the menu handler's catch before Save runs.
+                // node. An error in the XML itself, from Read in the loop condition or from
+                // ReadString, ends the import through the menu handler's catch before Save runs.
                 try
                 {
                     // This passes over the declaration, comments, whitespace and end tags.
@@ -504,6 +506,10 @@ namespace integritydl
                             savedSettings.virusTotalUrl = value;
                         }
                     }
+                }
+                catch (XmlException)
+                {
+                    throw;
                 }
                 catch
                 {

@@ -27,6 +27,8 @@ namespace integritydl
         public static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
 
         private const int WM_DRAWCLIPBOARD = 776;
+        private const int WM_CHANGECBCHAIN = 781;
+        IntPtr nextClipboardViewer = IntPtr.Zero;
 
         public const string autostartText = "autostart";
         public const string restartArg = "pp1966";
@@ -102,6 +104,12 @@ namespace integritydl
 
         [DllImport("User32.dll", CharSet = CharSet.Auto)]
         public static extern IntPtr SetClipboardViewer(IntPtr hWndNewViewer);
+
+        [DllImport("User32.dll", CharSet = CharSet.Auto)]
+        public static extern bool ChangeClipboardChain(IntPtr hWndRemove, IntPtr hWndNewNext);
+
+        [DllImport("User32.dll", CharSet = CharSet.Auto)]
+        public static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
         const int ctxMenuTimeout = 2000;
 
@@ -212,7 +220,7 @@ namespace integritydl
             else
             {
                 //event driven
-                SetClipboardViewer(this.Handle);
+                nextClipboardViewer = SetClipboardViewer(this.Handle);
             }
         }
 
@@ -277,10 +285,26 @@ namespace integritydl
             if (m.Msg == WM_DRAWCLIPBOARD && !currentPollingMode /*WM_DRAWCLIPBOARD = 776*/)
             {
                 clipboardCheck();
+                // The next viewer in the chain gets each clipboard change from this window.
+                if (nextClipboardViewer != IntPtr.Zero)
+                {
+                    SendMessage(nextClipboardViewer, m.Msg, m.WParam, m.LParam);
+                }
             }
-            // Every message, including WM_DRAWCLIPBOARD, must reach base.WndProc. Swallowing it
-            // would stop this window from passing clipboard changes on down the viewer chain.
-            base.WndProc(ref m);//The base system forwards the window message to the next window in the clipboard viewer chain.
+            // A viewer leaving the chain: the next one is replaced if it is the one leaving,
+            // else the notice is passed on.
+            else if (m.Msg == WM_CHANGECBCHAIN)
+            {
+                if (m.WParam == nextClipboardViewer)
+                {
+                    nextClipboardViewer = m.LParam;
+                }
+                else if (nextClipboardViewer != IntPtr.Zero)
+                {
+                    SendMessage(nextClipboardViewer, m.Msg, m.WParam, m.LParam);
+                }
+            }
+            base.WndProc(ref m);
         }
 
         public void clipboardCheck(string commandLineText = "")

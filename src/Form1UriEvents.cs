@@ -107,12 +107,14 @@ namespace integritydl
             var tempString = new System.Text.StringBuilder();
 
             // Follows the Location header of each hop by hand, one request per hop, until a
-            // response carries no Location. The loop has no hop limit, so a chain that points back
-            // to itself keeps requesting until a request throws. Each hop is sent with the same
-            // user agent, referrer and timeout as the download.
+            // response carries no Location or points back to an address already listed, which is
+            // listed once more and ends the walk. Each hop is sent with the same user agent,
+            // referrer and timeout as the download.
             string url = string.Copy(this.urlStruct.fileUrl);
 
             int count = 0;
+
+            var visitedUrls = new HashSet<string>();
 
             while(!string.IsNullOrWhiteSpace(url))
             {
@@ -127,6 +129,11 @@ namespace integritydl
                 tempString.AppendLine(Uri.UnescapeDataString(url));
 
                 tempString.AppendLine();
+
+                if (!visitedUrls.Add(url))
+                {
+                    break;
+                }
 
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
 
@@ -150,10 +157,12 @@ namespace integritydl
                 using (HttpWebResponse webResponse = (HttpWebResponse)httpWebRequest.GetResponse())
                 {
                     // A missing Location header yields an empty or null string, which ends the
-                    // loop. A relative Location is passed unchanged to WebRequest.Create on the
-                    // next pass, and a relative value there throws, which ends the listing through
-                    // the caller's catch.
+                    // loop. A relative Location is resolved against the address just requested.
                     url = webResponse.GetResponseHeader("Location");
+                    if (!string.IsNullOrWhiteSpace(url))
+                    {
+                        url = new Uri(webResponse.ResponseUri, url).AbsoluteUri;
+                    }
                 }
             }
 
@@ -771,11 +780,10 @@ namespace integritydl
 
                             this.openSelectedUrlCtxMenu.Tag = textBox.SelectedText;
 
-                            // The URL scanning API identifies a URL by its unpadded base64 form,
-                            // so the '=' padding is stripped. Standard base64 can still contain
-                            // '+' and '/', and those characters are put into the request path as
-                            // they are.
-                            string urlBase64Text = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(textBox.SelectedText)).TrimEnd('=');
+                            // The URL scanning API identifies a URL by its unpadded URL-safe
+                            // base64 form, so the '=' padding is stripped and '+' and '/' become
+                            // '-' and '_'.
+                            string urlBase64Text = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(textBox.SelectedText)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
 
                             this.virusTotalUrlCtxMenu.Visible = true;
 
@@ -894,7 +902,7 @@ namespace integritydl
                 HttpClient httpClient = new HttpClient();
 
                 // The short 2-second timeout keeps the icon from staying gray for long. Each call
-                // creates a new HttpClient that is never disposed.
+                // creates a new HttpClient, disposed with the response.
                 httpClient.Timeout = TimeSpan.FromMilliseconds(2000);
 
                 var request = new HttpRequestMessage
@@ -908,6 +916,7 @@ namespace integritydl
                     },
                 };
 
+                using (httpClient)
                 using (var response = await httpClient.SendAsync(request))
                 {
                     response.EnsureSuccessStatusCode();
@@ -981,6 +990,7 @@ namespace integritydl
                     },
                 };
 
+                using (httpClient)
                 using (var response = await httpClient.SendAsync(request))
                 {
                     response.EnsureSuccessStatusCode();

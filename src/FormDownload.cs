@@ -210,9 +210,9 @@ namespace integritydl
             this.tbSize.Text = urlStruct.fileSize;
             this.tbSize.SelectionStart = 0;
             this.tbURL.Text = urlStruct.urlOrig;
-            this.tbSize.SelectionStart = 0;
+            this.tbURL.SelectionStart = 0;
             this.tbDirectLink.Text = urlStruct.directLink;
-            this.tbSize.SelectionStart = 0;
+            this.tbDirectLink.SelectionStart = 0;
         }
 
         private void downloadFile()
@@ -355,6 +355,16 @@ namespace integritydl
             }
             if (e.Error != null)
             {
+                // A failed download is stopped: its partial file goes, Start can try again and
+                // a close disposes at once.
+                startStopMenu.Text = FormDownload.global.menuStartText;
+                try
+                {
+                    System.IO.File.Delete(fullFileName() + ".idl");
+                }
+                catch
+                {
+                }
                 removeProgressBar();
                 tlbBottomInfo.Text = e.Error.Message;
                 return;
@@ -593,24 +603,24 @@ namespace integritydl
 
             try
             {
-                FileStream stream = File.OpenRead(fullFileName());
+                using (FileStream stream = File.OpenRead(fullFileName()))
                 switch (Form1.global.hashType)
                 {
                     case Form1.hashEnum.md5:
-                        MD5 md5 = MD5.Create();
                         // Lower-case hex without dashes, with a type prefix that removeHashType
                         // relies on. On failure the exception message takes its place.
-                        tlbBottomInfo.Text = "MD5: " + BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLower();
+                        using (MD5 md5 = MD5.Create())
+                            tlbBottomInfo.Text = "MD5: " + BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLower();
                         stream.Close();
                         break;
                     case Form1.hashEnum.sha1:
-                        SHA1 sha1 = SHA1.Create();
-                        tlbBottomInfo.Text = "SHA1: " + BitConverter.ToString(sha1.ComputeHash(stream)).Replace("-", "").ToLower();
+                        using (SHA1 sha1 = SHA1.Create())
+                            tlbBottomInfo.Text = "SHA1: " + BitConverter.ToString(sha1.ComputeHash(stream)).Replace("-", "").ToLower();
                         stream.Close();
                         break;
                     case Form1.hashEnum.sha256:
-                        SHA256 sha256 = SHA256.Create();
-                        tlbBottomInfo.Text = "SHA256: " + BitConverter.ToString(sha256.ComputeHash(stream)).Replace("-", "").ToLower();
+                        using (SHA256 sha256 = SHA256.Create())
+                            tlbBottomInfo.Text = "SHA256: " + BitConverter.ToString(sha256.ComputeHash(stream)).Replace("-", "").ToLower();
                         stream.Close();
                         break;
                 }
@@ -695,6 +705,7 @@ namespace integritydl
             {
                 answer = true;
             }
+            top.Dispose();
             return answer;
         }
 
@@ -955,8 +966,9 @@ namespace integritydl
 
         private void contextMenuStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            int chosenTag = 0;
-            if (e.ClickedItem.Name == redMenu.Name) chosenTag = (int)redMenu.Tag;
+            int chosenTag = Properties.Settings.Default.grahColorInt;
+            if (e.ClickedItem.Name == customMenu.Name) chosenTag = (int)customMenu.Tag;
+            else if (e.ClickedItem.Name == redMenu.Name) chosenTag = (int)redMenu.Tag;
             else if (e.ClickedItem.Name == greenMenu.Name) chosenTag = (int)greenMenu.Tag;
             else if (e.ClickedItem.Name == blueMenu.Name) chosenTag = (int)blueMenu.Tag;
             Properties.Settings.Default.grahColorInt = chosenTag;

@@ -203,6 +203,7 @@ namespace integritydl
                 {
                     cbAutoStart.Checked = false;
                 }
+                key.Close();
             }
             catch
             {
@@ -400,6 +401,7 @@ namespace integritydl
                 {
                     key.DeleteValue(Application.ProductName, false);
                 }
+                key.Close();
             }
             catch (Exception ex)
             {

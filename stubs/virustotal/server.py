@@ -93,6 +93,8 @@ class Handler(BaseHTTPRequestHandler):
                 return self.answer(200, {'data': {'type': 'file', 'id': hashes['sha256'], 'attributes': attributes}})
         if self.command == 'GET' and kind == 'urls' and key:
             try:
+                if '+' in key or '/' in key:
+                    raise ValueError('the URL id is not URL-safe base64')
                 url = base64.b64decode(key.replace('-', '+').replace('_', '/') + '=' * (-len(key) % 4)).decode()
                 with urllib.request.urlopen(url, timeout=1.5) as r:
                     data = r.read()

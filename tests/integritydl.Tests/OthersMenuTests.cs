@@ -62,6 +62,31 @@ namespace integritydl.Tests
         }
 
         [Fact]
+        public void RedirectionsResolveARelativeAddressAndEndWhereTheChainLoopsBack()
+        {
+            using (TestServer server = new TestServer())
+            {
+                server.Routes["/r"] = context =>
+                {
+                    context.Response.StatusCode = 302;
+                    context.Response.Headers["Location"] = "s";
+                };
+                server.Redirect("/s", server.Url + "c.bin");
+                server.File("/c.bin", new byte[] { 1 });
+                TestUi.WithForm1(form1 =>
+                {
+                    List<string> texts = AnswerYes();
+                    Probe(form1, server.Url + "r");
+                    // The server now sends the chain back to its start.
+                    server.Redirect("/s", server.Url + "r");
+                    Click(form1, "othersMenu_DropDownItemClicked", TestUi.Get<ToolStripMenuItem>(form1, "redirectionsMenu"));
+                    Assert.True(TestUi.Pump(() => texts.Count == 1, 10000));
+                    Assert.StartsWith(string.Format("1. {0}r{1}{1}2. {0}s{1}{1}3. {0}r{1}{1}{1}", server.Url, System.Environment.NewLine), texts[0]);
+                });
+            }
+        }
+
+        [Fact]
         public void ResponseHeadersAndShowDataListTheProbeAndYesCopiesThem()
         {
             using (TestServer server = new TestServer())

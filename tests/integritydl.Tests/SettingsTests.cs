@@ -74,6 +74,11 @@ namespace integritydl.Tests
 
                     Menu(form1, "importListsMenu");
                     Assert.Equal(new[] { "http://127.0.0.1/c.bin", "http://127.0.0.1/a.bin", "http://127.0.0.1/b.bin" }, settings.latestUrlList.Cast<string>());
+
+                    // A cut-off file fails and leaves the saved settings as they were.
+                    File.WriteAllText(file, "<integritydl><settings><blockedDomainList>cut.example</blockedDomainList>");
+                    Menu(form1, "importSettingsMenu");
+                    Assert.Equal(new[] { "new.example" }, settings.blockedDomainList.Cast<string>());
                 });
             }
             finally
@@ -183,7 +188,11 @@ namespace integritydl.Tests
         [Fact]
         public void AutoStartWritesTheRunEntryWithTheAutostartArgument()
         {
-            RegistryKey run = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+            const string runPath = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
+            Registry.CurrentUser.CreateSubKey(runPath).Close();
+            // Under Mono, closing the program's handle of the key leaves handles opened earlier
+            // without its value, so the entry is read through a new one.
+            RegistryKey run = null;
             try
             {
                 TestUi.WithForm1(form1 =>
@@ -195,11 +204,12 @@ namespace integritydl.Tests
                     });
                     TestUi.Call(form1, "showFormSettings");
                 });
+                run = Registry.CurrentUser.OpenSubKey(runPath, true);
                 Assert.Equal("\"" + Application.ExecutablePath + "\" autostart", run.GetValue("integritydl"));
             }
             finally
             {
-                run.DeleteValue("integritydl", false);
+                run?.DeleteValue("integritydl", false);
             }
         }
     }

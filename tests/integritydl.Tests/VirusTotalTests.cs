@@ -152,10 +152,12 @@ namespace integritydl.Tests
                 Assert.True(Item("fileUploadMenu").Enabled);
 
                 string status = null;
+                string failure = null;
                 TestUi.AnswerDialogs(form =>
                 {
                     if (!(form is FormUpload))
                     {
+                        failure = form.Controls.Find("tbMessage", true).Single().Text;
                         return DialogResult.OK;
                     }
                     Button upload = form.Controls.Find("btnUpload", true).OfType<Button>().Single();
@@ -184,6 +186,13 @@ namespace integritydl.Tests
                 Click("checksumMenu_DropDownItemClicked", "reanalyzeFileMenu");
                 Assert.True(TestUi.Pump(() => File.ReadAllText(Path.Combine(Samples, "../server.log")).Contains("POST /api/v3/files/" + Hex(data) + "/analyse HTTP/1.1\" 200"), 5000));
                 Assert.False(OpenChecksumMenu("reanalyzeFileMenu").Enabled);
+
+                // A failed update is reported, not shown as OK.
+                File.Delete(Path.Combine(Samples, Hex(data)));
+                Click("checksumMenu_DropDownItemClicked", "updateInfoMenu");
+                Assert.True(TestUi.Pump(() => failure != null, 5000));
+                Assert.Contains("404", failure);
+                Assert.DoesNotContain(LangClass.getTextFromDict("OK"), TestUi.Get<Label>(form1, "lbStatusInfo").Text);
             });
         }
 
@@ -213,6 +222,9 @@ namespace integritydl.Tests
                 Click("enableApiKeyCtxMenu_DropDownItemClicked", "urlCtxMenu");
                 open(server.Url + "eicar.com");
                 Assert.Equal(Color.FromArgb(85, 85, 85).ToArgb(), Center(Item("virusTotalUrlCtxMenu").Image).ToArgb());
+                Assert.True(TestUi.Pump(() => Center(Item("virusTotalUrlCtxMenu").Image).ToArgb() == Color.Red.ToArgb(), 5000));
+                // Its base64 form holds a '/', which the URL-safe form replaces.
+                open(server.Url + "eicar.com???");
                 Assert.True(TestUi.Pump(() => Center(Item("virusTotalUrlCtxMenu").Image).ToArgb() == Color.Red.ToArgb(), 5000));
 
                 // Domain on: its host held the EICAR URL; another host is clean, an unknown one stays grey.
