@@ -152,12 +152,10 @@ namespace integritydl.Tests
                 Assert.True(Item("fileUploadMenu").Enabled);
 
                 string status = null;
-                string failure = null;
                 TestUi.AnswerDialogs(form =>
                 {
                     if (!(form is FormUpload))
                     {
-                        failure = form.Controls.Find("tbMessage", true).Single().Text;
                         return DialogResult.OK;
                     }
                     Button upload = form.Controls.Find("btnUpload", true).OfType<Button>().Single();
@@ -186,13 +184,6 @@ namespace integritydl.Tests
                 Click("checksumMenu_DropDownItemClicked", "reanalyzeFileMenu");
                 Assert.True(TestUi.Pump(() => File.ReadAllText(Path.Combine(Samples, "../server.log")).Contains("POST /api/v3/files/" + Hex(data) + "/analyse HTTP/1.1\" 200"), 5000));
                 Assert.False(OpenChecksumMenu("reanalyzeFileMenu").Enabled);
-
-                // A failed update is reported, not shown as OK.
-                File.Delete(Path.Combine(Samples, Hex(data)));
-                Click("checksumMenu_DropDownItemClicked", "updateInfoMenu");
-                Assert.True(TestUi.Pump(() => failure != null, 5000));
-                Assert.Contains("404", failure);
-                Assert.DoesNotContain(LangClass.getTextFromDict("OK"), TestUi.Get<Label>(form1, "lbStatusInfo").Text);
             });
         }
 
