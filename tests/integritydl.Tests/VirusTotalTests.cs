@@ -214,7 +214,7 @@ namespace integritydl.Tests
                 open(server.Url + "eicar.com");
                 Assert.Equal(Color.FromArgb(85, 85, 85).ToArgb(), Center(Item("virusTotalUrlCtxMenu").Image).ToArgb());
                 Assert.True(TestUi.Pump(() => Center(Item("virusTotalUrlCtxMenu").Image).ToArgb() == Color.Red.ToArgb(), 5000));
-                // Its base64 form holds a '/', which the URL-safe form replaces.
+                // The '?'s put a '/' into this address's base64 form; the lookup sends it URL-safe.
                 open(server.Url + "eicar.com???");
                 Assert.True(TestUi.Pump(() => Center(Item("virusTotalUrlCtxMenu").Image).ToArgb() == Color.Red.ToArgb(), 5000));
 
