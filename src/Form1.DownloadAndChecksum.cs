@@ -89,15 +89,15 @@ namespace integritydl
                     speed = 0;
 
                 // This is a rolling buffer of the last 4 speed samples.
-                speedPufferList.Add(speed);
-                if (speedPufferList.Count > 4)
-                    speedPufferList.RemoveAt(0);
+                speedBufferList.Add(speed);
+                if (speedBufferList.Count > 4)
+                    speedBufferList.RemoveAt(0);
 
                 // The average is trimmed. A copy of the buffer drops one maximum and one minimum,
                 // so a single spike or stall does not skew it. With 4 samples of 100, 300, 200 and
                 // 900, the 900 and 100 are removed and the average is 250.
                 List<long> res = new List<long>();
-                res.AddRange(speedPufferList);
+                res.AddRange(speedBufferList);
                 res.Remove(res.Max());
                 res.Remove(res.Min());
 

@@ -72,8 +72,8 @@ namespace integritydl
                                 // whole number whose canonical form equals the trimmed header, so
                                 // "0", "-5", "+12" or "0100" all become "---".
                                 urlStruct.fileSize = urlStruct.fileSize.Trim();
-                                long var = Convert.ToInt64(urlStruct.fileSize);
-                                if (var <= 0 || var.ToString() != urlStruct.fileSize)
+                                long size = Convert.ToInt64(urlStruct.fileSize);
+                                if (size <= 0 || size.ToString() != urlStruct.fileSize)
                                 {
                                     urlStruct.fileSize = "---";
                                 }
@@ -188,14 +188,14 @@ namespace integritydl
                     lbStatusInfo.Text = "";
                 });
             }
-            catch (Exception var)
+            catch (Exception ex)
             {
                 // Any failure, including a timeout or a failed OpenRead, appears only as the
                 // exception message in the status bar. The catch and finally post their updates
                 // without waiting, because Delete aborts this thread from the form's thread; a form
                 // closed during the probe takes none.
                 if (!IsDisposed)
-                    BeginInvoke((MethodInvoker)delegate { lbStatusInfo.Text = var.Message; });
+                    BeginInvoke((MethodInvoker)delegate { lbStatusInfo.Text = ex.Message; });
             }
             finally
             {
@@ -219,9 +219,9 @@ namespace integritydl
                 timerResponse.Stop();
                 checksumCalculationTimer.Stop();
             }
-            catch (Exception var)
+            catch (Exception ex)
             {
-                lbStatusInfo.Text = var.Message;
+                lbStatusInfo.Text = ex.Message;
             }
         }
 

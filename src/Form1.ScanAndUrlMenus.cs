@@ -374,12 +374,12 @@ namespace integritydl
         private void urlMenuCommonDropDownOpeningEvent(object sender, EventArgs e)
         {
             System.Collections.Specialized.StringCollection stringList = savedSettings.urlStructList;
-            ToolStripMenuItem toolStripItemBaseDir = sender as ToolStripMenuItem;
+            ToolStripMenuItem parentMenu = sender as ToolStripMenuItem;
             if (sender == favouritesMenu)
             {
                 stringList = savedSettings.favouritesList;
             }
-            toolStripItemBaseDir.DropDownItems.Clear();
+            parentMenu.DropDownItems.Clear();
             // The list is walked from the end, so the newest entries are shown first. It is
             // limited to maxMenuItemCount entries, while "show all" reports the full count.
             for (int i = stringList.Count - 1; i >= 0; i--)
@@ -400,8 +400,8 @@ namespace integritydl
                     {
                         toolStripMenuItem.Image = Resources.rightarrow;
                     }
-                    toolStripItemBaseDir.DropDownItems.Add(toolStripMenuItem);
-                    if (toolStripItemBaseDir.DropDownItems.Count >= maxMenuItemCount)
+                    parentMenu.DropDownItems.Add(toolStripMenuItem);
+                    if (parentMenu.DropDownItems.Count >= maxMenuItemCount)
                     {
                         break;
                     }
@@ -410,17 +410,17 @@ namespace integritydl
                 {
                 }
             }
-            if (toolStripItemBaseDir.DropDownItems.Count > 0)
+            if (parentMenu.DropDownItems.Count > 0)
             {
-                toolStripItemBaseDir.DropDownItems.Add(new ToolStripSeparator());
+                parentMenu.DropDownItems.Add(new ToolStripSeparator());
                 ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem();
                 toolStripMenuItem.Text = LangClass.getTextFromDict("ShowAllItems") + " [" + stringList.Count + "]";
                 toolStripMenuItem.Tag = true;
-                toolStripItemBaseDir.DropDownItems.Add(toolStripMenuItem);
+                parentMenu.DropDownItems.Add(toolStripMenuItem);
             }
             else
             {
-                toolStripItemBaseDir.DropDownItems.Add(LangClass.getTextFromDict("Empty"));
+                parentMenu.DropDownItems.Add(LangClass.getTextFromDict("Empty"));
             }
         }
 
@@ -628,45 +628,45 @@ namespace integritydl
             {
                 httpList = getSplittedPartList(siteSource, "http://");
             }
-            List<string> httpAndsHttpsList = new List<string>();
-            httpAndsHttpsList.AddRange(httpList);
-            httpAndsHttpsList.AddRange(httpsList);
-            Dictionary<string, int> foundIndexList = new Dictionary<string, int>();
-            foreach (var iHttpAndsHttps in httpAndsHttpsList)
+            List<string> httpAndHttpsList = new List<string>();
+            httpAndHttpsList.AddRange(httpList);
+            httpAndHttpsList.AddRange(httpsList);
+            Dictionary<string, int> foundIndexDict = new Dictionary<string, int>();
+            foreach (var iHttpAndHttps in httpAndHttpsList)
             {
                 try
                 {
                     // The URLs are ordered by where they first occur in the untouched source, so
                     // the list follows page order no matter which protocol pass found them.
                     // Duplicates keep only their first position.
-                    int foundIndex = siteSourceOrg.IndexOf(iHttpAndsHttps);
+                    int foundIndex = siteSourceOrg.IndexOf(iHttpAndHttps);
                     if (foundIndex < 0)
                     {
                         continue;
                     }
-                    if (!foundIndexList.ContainsKey(iHttpAndsHttps))
+                    if (!foundIndexDict.ContainsKey(iHttpAndHttps))
                     {
-                        foundIndexList.Add(iHttpAndsHttps, foundIndex);
+                        foundIndexDict.Add(iHttpAndHttps, foundIndex);
                     }
                 }
                 catch
                 {
                 }
             }
-            foundIndexList = foundIndexList.OrderBy(x => x.Value).ToDictionary(x => x.Key, x => x.Value);
-            httpAndsHttpsList.Clear();
-            foreach (var iItem in foundIndexList)
+            foundIndexDict = foundIndexDict.OrderBy(x => x.Value).ToDictionary(x => x.Key, x => x.Value);
+            httpAndHttpsList.Clear();
+            foreach (var iItem in foundIndexDict)
             {
-                httpAndsHttpsList.Add(iItem.Key);
+                httpAndHttpsList.Add(iItem.Key);
             }
             // The list is reversed so the link that appears last on the page is added first. The
             // dictionary keeps its first insertion, so later duplicates are ignored.
-            httpAndsHttpsList.Reverse();
-            foreach (var iHttpAndsHttps in httpAndsHttpsList)
+            httpAndHttpsList.Reverse();
+            foreach (var iHttpAndHttps in httpAndHttpsList)
             {
                 try
                 {
-                    string itemName = Path.GetFileName(iHttpAndsHttps);
+                    string itemName = Path.GetFileName(iHttpAndHttps);
                     if (string.IsNullOrWhiteSpace(itemName))
                     {
                         continue;
@@ -686,9 +686,9 @@ namespace integritydl
                     {
                         continue;
                     }
-                    if (!allUrlFromSiteDict.ContainsKey(iHttpAndsHttps))
+                    if (!allUrlFromSiteDict.ContainsKey(iHttpAndHttps))
                     {
-                        allUrlFromSiteDict.Add(iHttpAndsHttps, itemName);
+                        allUrlFromSiteDict.Add(iHttpAndHttps, itemName);
                     }
                 }
                 catch

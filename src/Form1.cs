@@ -564,7 +564,7 @@ namespace integritydl
 
         long prevBytesReceived = 0;
 
-        List<long> speedPufferList = new List<long>();
+        List<long> speedBufferList = new List<long>();
 
         System.Windows.Forms.Timer checksumCalculationTimer = new System.Windows.Forms.Timer();
         int elapsedTimeChecksumCalculation = 0;

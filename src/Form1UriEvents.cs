@@ -319,23 +319,23 @@ namespace integritydl
             // can appear.
             for (int i = 0; i < tableLayoutPanelFile.RowCount; i++)
             {
-                Control control = this.tableLayoutPanelFile.GetControlFromPosition(0, i);
+                Control captionControl = this.tableLayoutPanelFile.GetControlFromPosition(0, i);
 
-                if (control != null && control is Label)
+                if (captionControl != null && captionControl is Label)
                 {
-                    Control control2 = this.tableLayoutPanelFile.GetControlFromPosition(1, i);
+                    Control valueControl = this.tableLayoutPanelFile.GetControlFromPosition(1, i);
 
                     builder.Append(i + 1);
 
                     builder.Append(". ");
 
-                    builder.Append(control.Text);
+                    builder.Append(captionControl.Text);
 
                     builder.AppendLine(":");
 
-                    // control2 is assumed to be present whenever column 0 holds a Label. A null
+                    // valueControl is assumed to be present whenever column 0 holds a Label. A null
                     // here throws out of showData to the caller's catch.
-                    builder.AppendLine(string.IsNullOrWhiteSpace(control2.Text) ? "---" : control2.Text);
+                    builder.AppendLine(string.IsNullOrWhiteSpace(valueControl.Text) ? "---" : valueControl.Text);
 
                     builder.AppendLine();
                 }
@@ -1207,7 +1207,7 @@ namespace integritydl
                     item.YValues = new double[1];
                 }
 
-                this.speedPufferList.Clear();
+                this.speedBufferList.Clear();
 
                 // A missing download folder aborts before any WebClient is created, and the folder
                 // chooser opens instead.

@@ -32,8 +32,8 @@ namespace integritydl
         /// Fixed window of 101 plotted points, matching the 0..100 x range, plus a 7-sample
         /// smoothing buffer. Both are refilled with zeros in downloadFile.
         /// </summary>
-        private Queue<int> graphQueu = new Queue<int>();
-        private Queue<int> pufferQueu = new Queue<int>();
+        private Queue<int> graphQueue = new Queue<int>();
+        private Queue<int> bufferQueue = new Queue<int>();
 
         private DateTime startTime = DateTime.MinValue;
         private DateTime stopTime = DateTime.MinValue;
@@ -137,7 +137,7 @@ namespace integritydl
             catch
             {
             }
-            setTHeme();
+            setTheme();
             setGraphColor();
 
             Form1.textboxPositions(this);
@@ -153,7 +153,7 @@ namespace integritydl
 
             // Must run before textOut and before the download starts in Shown, because both read
             // the final file name.
-            uniqueFileFame();
+            uniqueFileName();
             textOut();
             ActiveControl = lbFileName;
             statusStrip1.BringToFront();
@@ -176,7 +176,7 @@ namespace integritydl
             this.Close();
         }
 
-        private void setTHeme()
+        private void setTheme()
         {
             Form1.setTheme(this, actualTheme);
             Form1.setCtxMenuTheme(this.contextMenuStrip1, actualTheme);
@@ -219,15 +219,15 @@ namespace integritydl
         {
             startDelay = 0;
             prevDownloadData = 0;
-            graphQueu.Clear();
+            graphQueue.Clear();
             for (int i = 0; i < 101; i++)
             {
-                graphQueu.Enqueue(0);
+                graphQueue.Enqueue(0);
             }
-            pufferQueu.Clear();
+            bufferQueue.Clear();
             for (int i = 0; i < 7; i++)
             {
-                pufferQueu.Enqueue(0);
+                bufferQueue.Enqueue(0);
             }
             startTime = DateTime.Now;
             timer1.Start();
@@ -251,7 +251,7 @@ namespace integritydl
             }
         }
 
-        private void uniqueFileFame()
+        private void uniqueFileName()
         {
             try
             {
@@ -640,8 +640,8 @@ namespace integritydl
 
         private void virusTotalMenu_Click(object sender, EventArgs e)
         {
-            string googleHash = removeHashType(tlbBottomInfo.Text);
-            string URL = @"https://www.virustotal.com/#/file/" + googleHash + "/detection";
+            string fileHash = removeHashType(tlbBottomInfo.Text);
+            string URL = @"https://www.virustotal.com/#/file/" + fileHash + "/detection";
             try
             {
                 Process.Start(URL);
@@ -787,14 +787,14 @@ namespace integritydl
             }
             // Enqueue followed by Dequeue keeps both queues at a fixed length. The plotted value
             // is the truncated mean of the last 7 ticks, about 1.4 s.
-            pufferQueu.Enqueue(tick);
-            pufferQueu.Dequeue();
-            graphQueu.Enqueue((int)pufferQueu.Average());
-            graphQueu.Dequeue();
+            bufferQueue.Enqueue(tick);
+            bufferQueue.Dequeue();
+            graphQueue.Enqueue((int)bufferQueue.Average());
+            graphQueue.Dequeue();
             chart1.ChartAreas["ChartArea1"].AxisX.IsReversed = Form1.global.isLeftToRight;
             chart1.Series["Download"].Points.Clear();
             int i = 0;
-            foreach (int y in graphQueu)
+            foreach (int y in graphQueue)
             {
                 chart1.Series["Download"].Points.AddXY(i++, y);
             }
@@ -1075,7 +1075,7 @@ namespace integritydl
             if (actualTheme == ThemeEnum.Light) actualTheme = ThemeEnum.Dark;
             else actualTheme = ThemeEnum.Light;
             fontSettings();
-            setTHeme();
+            setTheme();
             Form1.textboxPositions(this);
         }
 

@@ -39,7 +39,7 @@ namespace integritydl
             tabMainForm.Text = @"Main Panel";
             tabDownloadForm.Text = @"Download Panel";
             fontSettings();
-            setTHeme();
+            setTheme();
             groupboxInit(tabMainForm);
             groupboxInit(tabDownloadForm);
             // This button is never added to Controls. It serves only as CancelButton, and its
@@ -53,7 +53,7 @@ namespace integritydl
             Close();
         }
 
-        private void setTHeme()
+        private void setTheme()
         {
             Theme.setForm(this);
             setTabTheme(tabDownloadForm);
@@ -180,12 +180,12 @@ namespace integritydl
                 // If the Run key is missing, OpenSubKey returns null and the next call throws. The
                 // catch then disables the checkbox.
                 RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-                var a2 = key.GetValue(Application.ProductName);
-                if (a2 != null)
+                var value = key.GetValue(Application.ProductName);
+                if (value != null)
                 {
                     // Only an exact string match with autostartValue counts as enabled. Any other
                     // stored path is removed.
-                    if (autostartValue() == (string)a2)
+                    if (autostartValue() == (string)value)
                     {
                         // Checking the box raises cbAutoStart_CheckedChanged, which writes the
                         // same path back and resets the caption.
