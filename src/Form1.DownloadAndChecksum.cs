@@ -61,7 +61,7 @@ namespace integritydl
                     // percentBitmapArray is indexed directly by ProgressPercentage, so it must
                     // hold an image for every value from 0 to 100.
                     if (savedSettings.progressBar)
-                        btnDownload.BackgroundImage = (Image)Common.percentBitmapArray[e.ProgressPercentage];
+                        btnDownload.BackgroundImage = Common.percentBitmapArray[e.ProgressPercentage];
 
                     btnDownload.Text = text;
 
@@ -302,7 +302,7 @@ namespace integritydl
 
                 // The toolbar icon is tinted only when the response yielded a detection ratio.
                 if (!string.IsNullOrWhiteSpace(virusTotalResponseStruct.maliciousPerUndetected))
-                    this.toolStripVirustotal.Image = (Image)ClassMyImages.ChangeToColor((Bitmap)this.toolStripVirustotal.Image, virusTotalResponseStruct.iconColor);
+                    this.toolStripVirustotal.Image = ClassMyImages.ChangeToColor((Bitmap)this.toolStripVirustotal.Image, virusTotalResponseStruct.iconColor);
             }
             catch
             {
@@ -458,10 +458,9 @@ namespace integritydl
                 // https://help.ubuntu.com/community/HowToSHA256SUMS
                 string line = urlStruct.hashValue.ToLower() + " *" + Path.GetFileName(urlStruct.currentFilePath) + Environment.NewLine;
                 // The extension comes from the enum name, e.g. "file.zip.sha256".
-                string extension = "." + hashType.ToString().ToLower(); ;
+                string extension = "." + hashType.ToString().ToLower();
                 // UTF8Encoding(true) writes a byte order mark at the start of the file.
-                System.Text.UTF8Encoding UTF8Encoding = new System.Text.UTF8Encoding(true);
-                File.WriteAllText(urlStruct.currentFilePath + extension, line, UTF8Encoding);
+                File.WriteAllText(urlStruct.currentFilePath + extension, line, new System.Text.UTF8Encoding(true));
             }
 
         }
@@ -526,7 +525,7 @@ namespace integritydl
                     FileInfo fi = new FileInfo(urlStruct.currentFilePath);
                     fileUploadMenu.Enabled = fi.Length < 32000000; // no free usage is allowed for files larger than 32 MB.
                     if (!fileUploadMenu.Enabled)
-                        fileUploadMenu.Text = fileUploadMenu.Text + " [" + (32).ToString() + " MB]";
+                        fileUploadMenu.Text = fileUploadMenu.Text + " [32 MB]";
                 }
             }
             catch

@@ -706,13 +706,12 @@ namespace integritydl
                 {
                     return;
                 }
-                // The local copy is compared against lbInfo.Text at the end. A sound plays only
-                // when the status shows nothing but the no-action text.
-                string noActionText = Form1.noActionText;
+                // A sound plays at the end only when the status shows nothing but the no-action
+                // text.
                 if (sender == toolStripShowdata)
                 {
-                    // The parent menu is opened and closed first, presumably so its opening
-                    // handler can update the Enabled state of the child item before it is checked.
+                    // The parent menu is opened and closed first so that its opening handler sets
+                    // the Enabled state of the child item before it is checked.
                     viewMenu.ShowDropDown();
                     viewMenu.HideDropDown();
                     if (showDataMenu.Enabled)
@@ -878,9 +877,7 @@ namespace integritydl
             try
             {
                 ToolStripMenuItem item = sender as ToolStripMenuItem;
-                // Compared with == true because paused may be a nullable bool. A null value counts
-                // as not paused.
-                string value = savedSettings.paused == true ? "Resume" : "Pause";
+                string value = savedSettings.paused ? "Resume" : "Pause";
                 if (item == aboutMenu)
                 {
                     lbInfo.Text = LangClass.getTextFromDict("About");

@@ -139,10 +139,10 @@ namespace integritydl
                 scannedUrlMenu.DropDownItems.Clear();
                 Dictionary<string, ToolStripMenuItem> extensionToolMenuItemDict = new Dictionary<string, ToolStripMenuItem>();
                 Dictionary<string, int> extensionNumberDict = new Dictionary<string, int>();
-                // This suffix is lowercased so it compares equal to the result of
+                // This suffix is in lower case so it compares equal to the result of
                 // getExtensionForScannedUrl, which lowercases every extension. The grouping key of
                 // the "Others" submenu and its later match both depend on that.
-                string nonWhitelistSubName = ".nonWhitelistText".ToLower();
+                string nonWhitelistSubName = ".nonwhitelisttext";
                 char[] trimChars = new char[] { '.' };
                 Dictionary<string, string> nonWhitelistMenuItemDict = new Dictionary<string, string>();
                 foreach (KeyValuePair<string, string> kvp in allUrlFromSiteDict)
@@ -919,8 +919,7 @@ namespace integritydl
 
         private bool checkInProgressMenuOpen(object sender)
         {
-            // Passing false presumably checks without side effects, unlike inProgress(true) in the
-            // click paths. For a sender that is not a menu, the method reports not in progress.
+            // Passing false plays no sound, unlike inProgress(true) in the click paths. For a sender that is not a menu, the method reports not in progress.
             var inProgressBool = inProgress(false);
             if (sender is ToolStripMenuItem)
             {

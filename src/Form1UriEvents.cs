@@ -292,9 +292,8 @@ namespace integritydl
                 }
                 else if (e.ClickedItem == exitMenu)
                 {
-                    // The Tag marks the close as an explicit exit. Presumably the closing handler
-                    // checks it so hide-on-close does not just hide the window; that handler is
-                    // not shown.
+                    // The Tag marks the close as an explicit exit: Form1_FormClosing then closes
+                    // instead of hiding the window when hideOnClose is on.
                     exitCtxMenu.Tag = "Cica";
 
                     Close();
@@ -1288,8 +1287,8 @@ namespace integritydl
             {
                 if (Clipboard.ContainsText())
                 {
-                    // The clipboard text is recorded as already seen while busy. Presumably a
-                    // clipboard watcher then does not pick it up as a new URL afterwards.
+                    // The clipboard text is recorded as already seen while busy, so polling does
+                    // not take it up as a new URL afterwards.
                     this.prevUrl = Clipboard.GetText();
                 }
 
