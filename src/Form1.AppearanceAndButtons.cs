@@ -23,11 +23,9 @@ namespace integritydl {
 
             pictureBox1.BackgroundImageLayout = ImageLayout.Center;
 
-            // maxMenuItemCount is reused here as a pixel padding value, so changing it also
-            // changes the spacing of the file table.
-            tableLayoutPanelFile.Padding = new Padding(maxMenuItemCount);
+            tableLayoutPanelFile.Padding = new Padding(10);
             foreach (Control control in tableLayoutPanelFile.Controls) {
-                control.Margin = new Padding(maxMenuItemCount, 0, maxMenuItemCount, 0);
+                control.Margin = new Padding(10, 0, 10, 0);
 
                 // Column 0 holds the caption labels. Column 1 holds either editable text boxes or
                 // read-only value labels, and each kind is styled separately.
@@ -103,17 +101,16 @@ namespace integritydl {
                 int hashType = Convert.ToInt32(urlStruct.hashType);
 
                 // Ctrl+click steps backwards and a plain click steps forwards, both wrapping. For
-                // example, 0 with Ctrl becomes 4, and 4 without Ctrl becomes 0. The 4 must match
-                // the last HashTypeEnum value.
+                // example, 0 with Ctrl becomes 4 (Sha512), and 4 without Ctrl becomes 0.
                 if (ModifierKeys == Keys.Control) {
                     hashType--;
                     if (hashType < 0) {
-                        hashType = 4;
+                        hashType = (int)HashTypeEnum.Sha512;
                     }
                 }
                 else {
                     hashType++;
-                    if (hashType > 4) {
+                    if (hashType > (int)HashTypeEnum.Sha512) {
                         hashType = 0;
                     }
                 }
@@ -370,9 +367,9 @@ namespace integritydl {
                 if (ctrl is TextBox) {
                     if (savedSettings.darkTheme) // Dark theme
                     {
-                        // In the dark theme, text boxes are lightened by updateInfoSec grey
-                        // levels. In the light theme they are darkened by 20.
-                        ctrl.BackColor = Theme.addGreyLevel(this.BackColor, updateInfoSec);
+                        // In the dark theme, text boxes are lightened by 30 grey levels. In the
+                        // light theme they are darkened by 20.
+                        ctrl.BackColor = Theme.addGreyLevel(this.BackColor, 30);
                         ctrl.ForeColor = Color.White;
                     }
                     else {

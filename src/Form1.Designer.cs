@@ -388,7 +388,7 @@ namespace integritydl
             this.toolStripSeparator9,
             this.copyChecksumMenu});
             this.checksumMenu.Name = "checksumMenu";
-            this.checksumMenu.Size = new System.Drawing.Size(maxSavedListCount, 25);
+            this.checksumMenu.Size = new System.Drawing.Size(100, 25);
             this.checksumMenu.Text = "Checksum";
             this.checksumMenu.DropDownOpening += new System.EventHandler(this.checksumMenu_DropDownOpening);
             this.checksumMenu.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.checksumMenu_DropDownItemClicked);
@@ -787,15 +787,15 @@ namespace integritydl
             this.lbContentType.Text = "Content Type";
             this.tbURL.Location = new System.Drawing.Point(80, 3);
             this.tbURL.Name = "tbURL";
-            this.tbURL.Size = new System.Drawing.Size(maxSavedListCount, 20);
+            this.tbURL.Size = new System.Drawing.Size(100, 20);
             this.tbURL.TabIndex = 7;
             this.tbFileName.Location = new System.Drawing.Point(80, 38);
             this.tbFileName.Name = "tbFileName";
-            this.tbFileName.Size = new System.Drawing.Size(maxSavedListCount, 20);
+            this.tbFileName.Size = new System.Drawing.Size(100, 20);
             this.tbFileName.TabIndex = 8;
             this.tbReferrer.Location = new System.Drawing.Point(80, 73);
             this.tbReferrer.Name = "tbReferrer";
-            this.tbReferrer.Size = new System.Drawing.Size(maxSavedListCount, 20);
+            this.tbReferrer.Size = new System.Drawing.Size(100, 20);
             this.tbReferrer.TabIndex = 9;
             this.panelButton.Controls.Add(this.btnChecksumType);
             this.panelButton.Controls.Add(this.btnScan);
@@ -851,7 +851,7 @@ namespace integritydl
             this.lbRedirectTo.Location = new System.Drawing.Point(3, 210);
             this.lbRedirectTo.Name = "lbRedirectTo";
             this.lbRedirectTo.Size = new System.Drawing.Size(59, 13);
-            this.lbRedirectTo.TabIndex = maxMenuItemCount;
+            this.lbRedirectTo.TabIndex = 10;
             this.lbRedirectTo.Text = "Redirect to";
             this.lbRedirectToInfo.AutoSize = true;
             this.lbRedirectToInfo.Location = new System.Drawing.Point(80, 210);

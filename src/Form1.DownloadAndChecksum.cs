@@ -84,7 +84,7 @@ namespace integritydl
                 // Bytes received since the last handled event, divided by 500. For example,
                 // 1,024,000 new bytes gives 2,048. A negative delta, which can happen when a new
                 // download restarts the byte count, is clamped to 0.
-                long speed = (e.BytesReceived - prevBytesReceived) / 500;
+                long speed = (e.BytesReceived - prevBytesReceived) / intervalDownloadProgressChanged;
                 if (speed < 0)
                     speed = 0;
 
@@ -491,8 +491,6 @@ namespace integritydl
                 virusTotalMenu.Text = VirusTotalText;
                 virusTotalMenu.Image = null;
 
-                int maxSecondsWaiting = 30; // time in seconds to requesting VirusTotal
-
                 // Only enum values up to Sha256 (MD5, Sha1, Sha256) enable the scanner entry, as
                 // the menu only offers those types for lookup.
                 virusTotalMenu.Enabled = !string.IsNullOrWhiteSpace(urlStruct.hashValue) && hashType <= HashTypeEnum.Sha256;
@@ -510,9 +508,9 @@ namespace integritydl
 
                 // Updating needs an API key and more than 30 s since the last update. With 12 s
                 // elapsed, the label shows "[18]".
-                updateInfoMenu.Enabled = virusTotalMenu.Enabled && !string.IsNullOrWhiteSpace(savedSettings.virusTotalApiKey) && elapsedTime > (ulong)maxSecondsWaiting;
-                if (!updateInfoMenu.Enabled && elapsedTime < (ulong)maxSecondsWaiting)
-                    updateInfoMenu.Text = updateInfoMenu.Text + " [" + ((ulong)maxSecondsWaiting - elapsedTime).ToString() + "]";
+                updateInfoMenu.Enabled = virusTotalMenu.Enabled && !string.IsNullOrWhiteSpace(savedSettings.virusTotalApiKey) && elapsedTime > (ulong)updateInfoSec;
+                if (!updateInfoMenu.Enabled && elapsedTime < (ulong)updateInfoSec)
+                    updateInfoMenu.Text = updateInfoMenu.Text + " [" + ((ulong)updateInfoSec - elapsedTime).ToString() + "]";
 
                 copyChecksumMenu.Enabled = !string.IsNullOrWhiteSpace(urlStruct.hashValue);
 

@@ -103,7 +103,7 @@ namespace integritydl
 
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             // Export and import share this filter, so both work only with *.idl files.
-            saveFileDialog.Filter = exportFileDescription + "|*.idl";
+            saveFileDialog.Filter = exportFileDescription + "|" + exportFileExtension;
             // A cancelled dialog writes nothing and leaves the status line empty.
             if (saveFileDialog.ShowDialog() != DialogResult.OK)
             {
@@ -254,7 +254,7 @@ namespace integritydl
 
             OpenFileDialog openFileDialog = new OpenFileDialog();
             // Must stay in step with the export filter.
-            openFileDialog.Filter = exportFileDescription + "|*.idl";
+            openFileDialog.Filter = exportFileDescription + "|" + exportFileExtension;
             // A cancelled dialog changes nothing. The filter lists are cleared only after a file
             // is chosen.
             if (openFileDialog.ShowDialog() != DialogResult.OK)

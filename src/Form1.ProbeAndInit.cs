@@ -248,7 +248,7 @@ namespace integritydl
         bool checkFileName(string fileName)
         {
             // The length is checked on the untrimmed text, so a name like " a " passes this test.
-            if (string.IsNullOrWhiteSpace(fileName) || (fileName.Length < 3))
+            if (string.IsNullOrWhiteSpace(fileName) || (fileName.Length < fileNameLengthMinimum))
             {
                 lbStatusInfo.Text = "Filename too short";
                 return false;
@@ -360,7 +360,7 @@ namespace integritydl
                 return;
             }
             text = text.Trim();
-            if (text.Length < 3)
+            if (text.Length < fileNameLengthMinimum)
             {
                 return;
             }
@@ -571,13 +571,13 @@ namespace integritydl
                     // The X labels assume point 41 is the newest sample and that samples are half
                     // a second apart. For example, point 21 shows as "-10s" because (41 - 21) / 2
                     // = 10.
-                    if (e.Value == 41)
+                    if (e.Value == graphMaxDatapoint)
                     {
                         e.LocalizedValue = LangClass.getTextFromDict("Now");
                     }
                     else
                     {
-                        e.LocalizedValue = "-" + ((41.0 - e.Value) / 2.0).ToString() + "s";
+                        e.LocalizedValue = "-" + ((graphMaxDatapoint - e.Value) / 2.0).ToString() + "s";
                     }
                     break;
                 case "MyAxisY":

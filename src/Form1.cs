@@ -75,7 +75,7 @@ namespace integritydl
 
         char[] urlEndTrim = new char[] { '/' };
 
-        Color grayIconColor = Color.FromArgb(85, 85, 85);
+        Color grayIconColor = Color.FromArgb(grayIconLevel, grayIconLevel, grayIconLevel);
 
         const int grayIconLevel = 85;
 

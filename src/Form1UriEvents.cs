@@ -902,7 +902,7 @@ namespace integritydl
 
                 // The short 2-second timeout keeps the icon from staying gray for long. Each call
                 // creates a new HttpClient, disposed with the response.
-                httpClient.Timeout = TimeSpan.FromMilliseconds(2000);
+                httpClient.Timeout = TimeSpan.FromMilliseconds(ctxMenuTimeout);
 
                 var request = new HttpRequestMessage
                 {
@@ -976,7 +976,7 @@ namespace integritydl
 
                 HttpClient httpClient = new HttpClient();
 
-                httpClient.Timeout = TimeSpan.FromMilliseconds(2000);
+                httpClient.Timeout = TimeSpan.FromMilliseconds(ctxMenuTimeout);
 
                 var request = new HttpRequestMessage
                 {
