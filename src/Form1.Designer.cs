@@ -526,8 +526,8 @@ namespace integritydl
             this.fileMenu.Name = "fileMenu";
             this.fileMenu.Size = new System.Drawing.Size(49, 25);
             this.fileMenu.Text = "File";
-            this.fileMenu.DropDownOpening += new System.EventHandler(this.downloadsMenu_DropDownOpening);
-            this.fileMenu.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.downloadsMenu_DropDownItemClicked);
+            this.fileMenu.DropDownOpening += new System.EventHandler(this.fileMenu_DropDownOpening);
+            this.fileMenu.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.fileMenu_DropDownItemClicked);
             this.openFolderMenu.Name = "openFolderMenu";
             this.openFolderMenu.Size = new System.Drawing.Size(202, 26);
             this.openFolderMenu.Text = "Open Folder";

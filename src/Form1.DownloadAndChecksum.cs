@@ -822,7 +822,7 @@ namespace integritydl
             return hashBegin + "..." + hashEnd;
         }
 
-        private void downloadsMenu_DropDownOpening(object sender, EventArgs e)
+        private void fileMenu_DropDownOpening(object sender, EventArgs e)
         {
             try
             {
@@ -859,7 +859,7 @@ namespace integritydl
             }
         }
 
-        private void downloadsMenu_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void fileMenu_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             try
             {

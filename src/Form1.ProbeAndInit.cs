@@ -435,11 +435,11 @@ namespace integritydl
             showActivateInfo();
             productNameText = Application.ProductName.Replace(" ", "");
             trueText = true.ToString();
-            // A missing VirusTotal address is filled in with virusTotalUrl1 once and saved, so
+            // A missing VirusTotal address is filled in with virusTotalSearchUrl once and saved, so
             // later starts keep the stored value.
             if (string.IsNullOrWhiteSpace(savedSettings.virusTotalUrl))
             {
-                savedSettings.virusTotalUrl = virusTotalUrl1;
+                savedSettings.virusTotalUrl = virusTotalSearchUrl;
                 savedSettings.Save();
             }
         }

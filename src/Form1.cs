@@ -282,7 +282,7 @@ namespace integritydl
         {
             // Polling mode never registers as a clipboard viewer. The check keeps a stray
             // notification from starting a second check alongside the timer.
-            if (m.Msg == WM_DRAWCLIPBOARD && !currentPollingMode /*WM_DRAWCLIPBOARD = 776*/)
+            if (m.Msg == WM_DRAWCLIPBOARD && !currentPollingMode)
             {
                 clipboardCheck();
                 // The next viewer in the chain gets each clipboard change from this window.
@@ -578,8 +578,8 @@ namespace integritydl
 
         public const string VirusTotalText = "VirusTotal";
 
-        public const string virusTotalUrl1 = "https://www.virustotal.com/gui/search/";
-        public const string virusTotalUrl2 = "https://www.virustotal.com/gui/file/";
+        public const string virusTotalSearchUrl = "https://www.virustotal.com/gui/search/";
+        public const string virusTotalFileUrl = "https://www.virustotal.com/gui/file/";
 
         Dictionary<string, string> allUrlFromSiteDict = new Dictionary<string, string>();
         const int maxMenuItemCount = 10;

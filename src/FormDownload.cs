@@ -418,9 +418,9 @@ namespace integritydl
             urlStruct.hash = tlbBottomInfo.Text;
             try
             {
-                Icon ext = Icon.ExtractAssociatedIcon(fullFileName());
-                this.Icon = ext;
-                urlStruct.icon = ext;
+                Icon fileIcon = Icon.ExtractAssociatedIcon(fullFileName());
+                this.Icon = fileIcon;
+                urlStruct.icon = fileIcon;
             }
             catch
             {
@@ -506,28 +506,28 @@ namespace integritydl
             if (Form1.global.hashTooltip == Form1.hashTooltipEnum.cutted)
             {              
                 hashText = shortHash(hashText);
-                string ext = "";
+                string hashPrefix = "";
                 switch (Form1.global.hashType)
                 {
                     case Form1.hashEnum.md5:
-                        ext = "MD5: ";
+                        hashPrefix = "MD5: ";
                         break;
                     case Form1.hashEnum.sha1:
-                        ext = "SHA1: ";
+                        hashPrefix = "SHA1: ";
                         break;
                     case Form1.hashEnum.sha256:
-                        ext = "SHA256: ";
+                        hashPrefix = "SHA256: ";
                         break;
                 }
-                hashText = ext + hashText;
+                hashText = hashPrefix + hashText;
             }
             else if (Form1.global.hashType != Form1.hashEnum.md5)
             {
                 // The full SHA1 (40 hex) or SHA256 (64 hex) value is split into two equal lines.
                 // MD5 stays on one line.
-                int shortHash = hashText.Length / 2;
-                string first = hashText.Substring(0, shortHash);
-                string second = hashText.Substring(shortHash);
+                int half = hashText.Length / 2;
+                string first = hashText.Substring(0, half);
+                string second = hashText.Substring(half);
                 hashText = first + "\n" + second;
             }
             string fileName = urlStruct.fileName;
@@ -768,7 +768,7 @@ namespace integritydl
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            int calcSec = (int)(lastDownloadData - prevDownloadData);
+            int receivedBytes = (int)(lastDownloadData - prevDownloadData);
             prevDownloadData = lastDownloadData;
             if (startDelay < 3)
             {
@@ -778,16 +778,16 @@ namespace integritydl
             // Dividing bytes per 200 ms tick by 200 gives bytes per millisecond, which equals KB/s
             // with KB = 1000 bytes. For example, 400,000 bytes in one tick gives 2000, labelled "2
             // MB/s".
-            int tick = calcSec / 200;
+            int speed = receivedBytes / 200;
             // A count that went backwards, as after a restart resets prevDownloadData, is plotted
             // as 0.
-            if (tick < 0)
+            if (speed < 0)
             {
-                tick = 0;
+                speed = 0;
             }
             // Enqueue followed by Dequeue keeps both queues at a fixed length. The plotted value
             // is the truncated mean of the last 7 ticks, about 1.4 s.
-            bufferQueue.Enqueue(tick);
+            bufferQueue.Enqueue(speed);
             bufferQueue.Dequeue();
             graphQueue.Enqueue((int)bufferQueue.Average());
             graphQueue.Dequeue();

@@ -153,7 +153,7 @@ namespace integritydl
         {
             hashTypeLoad();
             balloonModeLoad();
-            hashTooltip();
+            hashTooltipLoad();
             cbSkipDirectory.Checked = Properties.Settings.Default.skipDirectory;
             cbShowTooltip.Checked = Properties.Settings.Default.enableBalloon;
             cbPlaySound.Checked = Properties.Settings.Default.playSound;
@@ -215,7 +215,7 @@ namespace integritydl
         }
 
 
-        private void hashTooltip()
+        private void hashTooltipLoad()
         {
             switch (Properties.Settings.Default.hashTooltip)
             {
@@ -342,7 +342,7 @@ namespace integritydl
             if (!Common.areYouSure(lbReset.Text, this)) { return; }
             // Any open form beyond two blocks the action, and a message is shown.
             if (isOtherFormsOpened()) { return; }
-            // isRestart is set before the settings are reset and the application restarts.
+            // restartFlag is set before the settings are reset and the application restarts.
             Form1.restartFlag = true;
             integritydl.Properties.Settings.Default.Reset();
             Common.restart(false);

@@ -186,16 +186,16 @@ namespace integritydl.Tests
                     // Files from the web are not executable here; the user marks it as one.
                     System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(folder, "run.sh")).WaitForExit();
                     ToolStripMenuItem menu = TestUi.Get<ToolStripMenuItem>(form1, "runCurrentFileMenu");
-                    TestUi.Call(form1, "downloadsMenu_DropDownOpening", TestUi.Get<ToolStripMenuItem>(form1, "fileMenu"), EventArgs.Empty);
+                    TestUi.Call(form1, "fileMenu_DropDownOpening", TestUi.Get<ToolStripMenuItem>(form1, "fileMenu"), EventArgs.Empty);
                     Assert.True(menu.Enabled);
 
                     DialogResult answer = DialogResult.No;
                     TestUi.AnswerDialogs(form => answer);
-                    TestUi.Call(form1, "downloadsMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(menu));
+                    TestUi.Call(form1, "fileMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(menu));
                     TestUi.Pump(() => false, 1000);
                     Assert.False(File.Exists(marker));
                     answer = DialogResult.Yes;
-                    TestUi.Call(form1, "downloadsMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(menu));
+                    TestUi.Call(form1, "fileMenu_DropDownItemClicked", null, new ToolStripItemClickedEventArgs(menu));
                     Assert.True(TestUi.Pump(() => File.Exists(marker), 5000));
                 }, () => Before(folder));
             });

@@ -130,7 +130,7 @@ namespace integritydl.Tests
                     question = form.Controls.Find("tbMessage", true).Single().Text;
                     return DialogResult.No;
                 });
-                Click("downloadsMenu_DropDownItemClicked", "runCurrentFileMenu");
+                Click("fileMenu_DropDownItemClicked", "runCurrentFileMenu");
                 Assert.Contains("VirusTotal:" + Environment.NewLine + "7/3 - 70 %", question);
 
                 Download(server.Url + "clean.txt");
