@@ -22,14 +22,16 @@ namespace integritydl
 
         /// <summary>
         /// Under Mono every other program is named after the runtime, so the name is taken from the
-        /// .exe in its command line.
+        /// .exe in its command line. Only a command line that runs the runtime or the .exe counts: a
+        /// launcher such as xvfb-run only names the .exe among its arguments.
         /// </summary>
         static string processName(Process p)
         {
             try
             {
                 string cmdline = "/proc/" + p.Id + "/cmdline";
-                string exe = File.Exists(cmdline) ? File.ReadAllText(cmdline).Split('\0').FirstOrDefault(a => a.EndsWith(".exe")) : null;
+                string[] args = File.Exists(cmdline) ? File.ReadAllText(cmdline).Split('\0') : new string[] { "" };
+                string exe = Path.GetFileName(args[0]).StartsWith("mono") || args[0].EndsWith(".exe") ? args.FirstOrDefault(a => a.EndsWith(".exe")) : null;
                 return exe != null ? Path.GetFileNameWithoutExtension(exe) : p.ProcessName;
             }
             catch

@@ -22,5 +22,17 @@ namespace integritydl.Tests
             Assert.True(Properties.Settings.Default.accept);
             Assert.Equal("integritydl [Polling]", title);
         }
+
+        [Fact]
+        public void ALauncherThatNamesTheExeAmongItsArgumentsIsNoSecondInstance()
+        {
+            // As xvfb-run does in README's start.
+            using (var launcher = System.Diagnostics.Process.Start("/bin/sh", "-c \"sleep 10\" sh src/bin/Release/net48/integritydl.exe"))
+            {
+                var processName = typeof(ClassInstances).GetMethod("processName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                Assert.NotEqual("integritydl", processName.Invoke(null, new object[] { launcher }));
+                launcher.Kill();
+            }
+        }
     }
 }
